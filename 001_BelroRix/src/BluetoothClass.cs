@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Windows.Devices.Bluetooth;
 using Windows.Devices.Bluetooth.GenericAttributeProfile;
 using Windows.Devices.Bluetooth.Advertisement;
-using Windows.Security.Cryptography;
 using Windows.Storage.Streams;
 
 namespace BelroRix

@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BelroRix;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the program as its user starts it (Program.Main) on a UI thread of its own, once for
+    /// the whole run, and lets tests act on its windows from that thread.
+    /// </summary>
+    public static class App
+    {
+        static Thread UiThread;
+
+        public static Stubs.Device Device
+        {
+            get { return (Stubs.Device)Windows.Devices.Bluetooth.BleRadio.Devices.First(d => d is Stubs.Device); }
+        }
+
+        public static LoginForm Login
+        {
+            get
+            {
+                if (UiThread == null)
+                {
+                    UiThread = new Thread(Program.Main) { IsBackground = true };
+                    UiThread.SetApartmentState(ApartmentState.STA);
+                    UiThread.Start();
+                    WaitUntil(() => Program.LOGINFORM != null && Program.LOGINFORM.IsHandleCreated);
+                }
+                return Program.LOGINFORM;
+            }
+        }
+
+        public static T Ui<T>(Func<T> f)
+        {
+            return (T)Login.Invoke(f);
+        }
+
+        public static void Ui(Action a)
+        {
+            Login.Invoke(a);
+        }
+
+        public static void WaitUntil(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("condition not met");
+                Thread.Sleep(50);
+            }
+        }
+
+        public static Protocol Protocol(BluetoothClass bluetooth)
+        {
+            return (Protocol)typeof(BluetoothClass).GetField("PROTOCOL", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bluetooth);
+        }
+
+        /// <summary>Searches and returns the login list's row of the named device.</summary>
+        public static ListViewItem Find(string name)
+        {
+            if (!Ui(() => Login.SearchButton.Enabled)) new Protocol().MakeCloseConnect();
+            Ui(() => Login.SearchButton.PerformClick());
+            ListViewItem row = null;
+            WaitUntil(() => (row = Ui(() => Login.BluetoothView.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems[1].Text == name))) != null);
+            return row;
+        }
+
+        /// <summary>Chooses the named device in the list and presses Connect.</summary>
+        public static void Connect(string name)
+        {
+            ListViewItem row = Find(name);
+            Ui(() => { row.Selected = true; Login.ConnectButton.PerformClick(); });
+        }
+    }
+}
