@@ -72,6 +72,42 @@ namespace Tests
             return row;
         }
 
+        /// <summary>
+        /// Connects to the device stand-in unless its window is open and loaded, and returns the
+        /// device window.
+        /// </summary>
+        public static Obtatix.MainForm Connected()
+        {
+            if (Ui(() => Obtatix.ModuleClass.MAINFORM == null || !Obtatix.ModuleClass.MAINFORM.Visible))
+            {
+                Connect("HC-1042");
+                WaitUntil(() => Ui(() => Obtatix.ModuleClass.MAINFORM != null && Obtatix.ModuleClass.MAINFORM.StatusLabel.Text == "Показания загружены"
+                    && Obtatix.ModuleClass.MAINFORM.SetDateTimeButton.Enabled));
+            }
+            return Obtatix.ModuleClass.MAINFORM;
+        }
+
+        /// <summary>Waits for a message box, closes it and returns its text.</summary>
+        public static string Message()
+        {
+            string text = null;
+            WaitUntil(() => (text = Ui(() =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (box == null) return null;
+                string t = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+                box.Close();
+                return t;
+            })) != null);
+            return text;
+        }
+
+        /// <summary>The requests the device took since the given count.</summary>
+        public static System.Collections.Generic.List<Tuple<ushort, byte, byte[]>> RequestsSince(int count)
+        {
+            lock (Device.Requests) return Device.Requests.Skip(count).ToList();
+        }
+
         /// <summary>Chooses the named device in the list and presses Connect.</summary>
         public static void Connect(string name)
         {

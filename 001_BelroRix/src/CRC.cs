@@ -81,5 +81,15 @@ namespace BelroRix
         {
             return (ushort)((crc << 8) ^ crc16Table[(crc >> 8) ^ NextBite]);
         }
+
+        /// <summary>
+        /// The MD5 of a whole file, which the device checks a received file against.
+        /// </summary>
+        public byte[] ComputeMD5Checksum(string path)
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            using (var stream = System.IO.File.OpenRead(path))
+                return md5.ComputeHash(stream);
+        }
     }
 }

@@ -147,6 +147,20 @@ namespace Obtatix
             public int RSSI;
 
             public fixed sbyte IP[WIFIStatus_MAXIPLEN];
+
+            /// <summary>
+            /// The values of the Status byte.
+            /// </summary>
+            public static class StatusWIFI
+            {
+                public const byte STATION_IDLE = 0;
+                public const byte STATION_CONNECTING = 1;
+                public const byte STATION_WRONG_PASSWORD = 2;
+                public const byte STATION_NO_AP_FOUND = 3;
+                public const byte STATION_CONNECT_FAIL = 4;
+                public const byte STATION_CONNECT_TO_ADDRESS_OK = 5;
+                public const byte STATION_CONNECT_TO_SERVER_LOST = 6;
+            }
         }
 
         /// <summary>

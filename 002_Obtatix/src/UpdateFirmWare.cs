@@ -155,5 +155,8 @@ namespace Obtatix
             return true;
         }
 
+        public void OpenAndPripareFileMicroprograms(string HexFilePath, string BinFilePath, int TypeProgram)
+        {
+        }
     }
 }

@@ -1,4 +1,3 @@
-using Obtatix.Module;
 using System;
 using System.Windows.Forms;
 

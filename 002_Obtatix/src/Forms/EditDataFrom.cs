@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Obtatix.ClassUser;
 using System.Net;
 
 namespace Obtatix.Forms

@@ -96,10 +96,10 @@ namespace Obtatix.Forms
 			Terminal_text.Clear();
         }
 
-        public void ShowGSMStatus()
+        public unsafe void ShowGSMStatus()
         {
             Structures.GSMStatus GSMstatus = ModuleClass.GSMStatus;
-            switch(GSMstatus.GSM_NowMode.FixedElementField)
+            switch(GSMstatus.GSM_NowMode[0])
             {
                 case GSM_mode_OFF:
                     GSM_Mode_label.Text = "Режим работы: отключен";
@@ -127,7 +127,7 @@ namespace Obtatix.Forms
             // Button states are only reset while no connect or stop request is queued. This keeps
             // a clicked button disabled until TimerReadLog_Tick has consumed its flag. An unknown
             // mode byte leaves the labels and buttons as they were.
-            switch (GSMstatus.GSM_NowMode.FixedElementField)
+            switch (GSMstatus.GSM_NowMode[0])
             {
                 case GSM_mode_OFF:
                 case GSM_mode_WAIT:
@@ -180,45 +180,45 @@ namespace Obtatix.Forms
                     break;
             }
 
-            if (GSMstatus.GSM_ATOK.FixedElementField == 0x01)
+            if (GSMstatus.GSM_ATOK[0] == 0x01)
                 GSM_state_at_ok.Checked = true;
             else
                 GSM_state_at_ok.Checked = false;
 
-            if (GSMstatus.AT_CSMINS.FixedElementField == 0x01)
+            if (GSMstatus.AT_CSMINS[0] == 0x01)
                 GSM_state_simcard.Checked = true;
             else
                 GSM_state_simcard.Checked = false;
             
-            if (GSMstatus.AT_CREG.FixedElementField == 0x01)
+            if (GSMstatus.AT_CREG[0] == 0x01)
                 GSM_state_CREG.Checked = true;
             else
                 GSM_state_CREG.Checked = false;
             
-            if (GSMstatus.IsConnectedToServer.FixedElementField == 0x01)
+            if (GSMstatus.IsConnectedToServer[0] == 0x01)
                 GSM_state_Server_connect.Checked = true;
             else
                 GSM_state_Server_connect.Checked = false;
             
             // A raw value of zero means the modem has not reported the value yet. Any other value
             // is shown as a percentage.
-            if (GSMstatus.AT_CBC.FixedElementField == 0x00)
+            if (GSMstatus.AT_CBC[0] == 0x00)
                 GSM_cbc_lab.Text = "Напряжение GSM модема: не определено";
             else
                 GSM_cbc_lab.Text = "Напряжение GSM модема: " + 
-                    GSMstatus.AT_CBC.FixedElementField.ToString()+" %";
-            if (GSMstatus.AT_CSQ.FixedElementField == 0x00)
+                    GSMstatus.AT_CBC[0].ToString()+" %";
+            if (GSMstatus.AT_CSQ[0] == 0x00)
                 GSM_csq_lab.Text = "Уровень сигнала: не определен";
             else
                 GSM_csq_lab.Text = "Уровень сигнала: " +
-                    GSMstatus.AT_CSQ.FixedElementField.ToString() + " %";
+                    GSMstatus.AT_CSQ[0].ToString() + " %";
 
             // A zero balance is treated as unknown. Other values are rounded to two decimals, e.g.
             // 123.456 shows as 123.46.
-            if (GSMstatus.AT_BALANCE.FixedElementField == 0.00f)
+            if (GSMstatus.AT_BALANCE[0] == 0.00f)
                 GSM_balance_lab.Text = "Баланс: не определен";
             else
-                GSM_balance_lab.Text = "Баланс: "+ Math.Round((double)GSMstatus.AT_BALANCE.FixedElementField,2)+" руб";
+                GSM_balance_lab.Text = "Баланс: "+ Math.Round((double)GSMstatus.AT_BALANCE[0],2)+" руб";
         }        
 
         /// <summary>
