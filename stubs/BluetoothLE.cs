@@ -47,6 +47,11 @@ namespace Windows.Devices.Bluetooth
         {
             BleRadioDevice device;
             lock (BleRadio.Devices) device = BleRadio.Devices.FirstOrDefault(d => d.Address == bluetoothAddress);
+            // A new connection ends the subscriptions of the one before.
+            if (device != null)
+                foreach (GattDeviceService service in device.Services)
+                    foreach (GattCharacteristic characteristic in service.Characteristics)
+                        characteristic.Unsubscribe();
             return Task.FromResult(device == null ? null : new BluetoothLEDevice { Device = device });
         }
 
@@ -181,6 +186,12 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
             return Task.FromResult(GattCommunicationStatus.Success);
         }
 
+        public void Unsubscribe()
+        {
+            Subscription = GattClientCharacteristicConfigurationDescriptorValue.None;
+            ValueChanged = null;
+        }
+
         /// <summary>Queues one indication; nothing goes out while no client subscribed.</summary>
         public void Indicate(byte[] value)
         {
@@ -208,7 +219,15 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
                     value = Outgoing.Dequeue();
                 }
                 var handler = ValueChanged;
-                if (handler != null) handler(this, new GattValueChangedEventArgs { CharacteristicValue = new Windows.Storage.Streams.Buffer(value) });
+                try
+                {
+                    if (handler != null) handler(this, new GattValueChangedEventArgs { CharacteristicValue = new Windows.Storage.Streams.Buffer(value) });
+                }
+                catch (Exception e)
+                {
+                    // The link stays up when a handler fails; the failure is reported.
+                    Console.Error.WriteLine("ValueChanged handler failed: " + e);
+                }
             }
         }
     }

@@ -24,8 +24,15 @@ namespace Stubs
         /// <summary>Names of the variables of each subsystem, as the configuration string codes them.</summary>
         public List<byte[]> PodSystemConfig = new List<byte[]>();
         public Structures.SummarnueTable SummarnueTable;
-        public Structures.ADSMeasurementdata ADSMeasurement;
+        /// <summary>
+        /// What is applied to the inputs: resistance on t1..t8 and tokr (Ohm) and current on the
+        /// eight current channels (mA). A try or a test sets them.
+        /// </summary>
+        public float[] ReferenceResistance = { 127.08f, 117.47f, 125.16f, 115.54f, 0, 0, 0, 0, 108.6f };
+        public float[] ReferenceCurrent = { 12.0f, 11.4f, 12.2f, 11.0f, 0, 0, 0, 0 };
         public Structures.StatusTable StatusTable;
+        /// <summary>One bit per subsystem whose loop reports an accident.</summary>
+        public byte Avariya;
 
         /// <summary>The device clock runs with the machine's clock, shifted by what was set.</summary>
         public TimeSpan ClockOffset;
@@ -200,6 +207,7 @@ namespace Stubs
             DateTime now = Clock;
             t.date_time = DateTimeOf(now);
             t.timeED = 1;
+            t.avariya_contur = Avariya;
             double phase = now.TimeOfDay.TotalSeconds;
             for (int i = 0; i < 4; i++)
             {
@@ -212,6 +220,39 @@ namespace Stubs
             for (int q = 0; q < 2; q++)
                 t.energi[q] = (float)Math.Round(0.05 + 0.01 * q + 0.002 * Math.Sin(phase / 20), 4);
             return t;
+        }
+
+        /// <summary>
+        /// The primary values: each input measured with the board's own gain and offset error,
+        /// then corrected by the calibration the device holds for the channel's range.
+        /// </summary>
+        public Structures.ADSMeasurementdata Measurement()
+        {
+            var a = new Structures.ADSMeasurementdata { power_ADS = 3.31f, power_battery_3_6V = 3.58f, temperatura_ADS = StatusTable.TemperaturaCore };
+            fixed (Structures.CalibrationTable* c = &CalibrationTable)
+            fixed (Structures.LoadTable* l = &LoadTable)
+            {
+                for (int i = 0; i < 9; i++)
+                {
+                    float raw = ReferenceResistance[i] * (1 + 0.004f * (i + 1)) + (0.3f - 0.1f * i);
+                    float k = c->Calibrovka_tokr_K, b = c->Calibrovka_tokr_B;
+                    if (i < 8)
+                        switch (l->Ro_datchikov_temperatur[i])
+                        {
+                            case 1: k = c->Calibrovka_resistance_K_50[i]; b = c->Calibrovka_resistance_B_50[i]; break;
+                            case 2: k = c->Calibrovka_resistance_K_100[i]; b = c->Calibrovka_resistance_B_100[i]; break;
+                            case 3: k = c->Calibrovka_resistance_K_500[i]; b = c->Calibrovka_resistance_B_500[i]; break;
+                            default: k = c->Calibrovka_resistance_K_1000[i]; b = c->Calibrovka_resistance_B_1000[i]; break;
+                        }
+                    a.canals_resistance[i] = k * raw + b;
+                }
+                for (int i = 0; i < 8; i++)
+                {
+                    a.canals_current[i] = c->Calibrovka_current_K[i] * (ReferenceCurrent[i] * 0.995f + 0.02f) + c->Calibrovka_current_B[i];
+                    a.CountImpuls[i] = (ushort)((int)Clock.TimeOfDay.TotalSeconds / (i + 1));
+                }
+            }
+            return a;
         }
 
         public static Structures.datetime DateTimeOf(DateTime d)
@@ -286,9 +327,17 @@ namespace Stubs
                     break;
                 case 0x0007: Reply(command, 1, ConfigurationString()); break;
                 case 0x001E: Reply(command, 1, Pokazaniya()); break;
-                case 0x0020: Reply(command, 1, SummarnueTable); break;
-                case 0x000A: Reply(command, 1, ADSMeasurement); break;
+                case 0x0020:
+                    SummarnueTable.date_time = DateTimeOf(Clock);
+                    Reply(command, 1, SummarnueTable);
+                    break;
+                case 0x000A: Reply(command, 1, Measurement()); break;
                 case 0x0006: Reply(command, 1, StatusTable); break;
+                case 122:
+                    if (WriteProtected(option1)) { Reply(command, 0, SummarnueTable); break; }
+                    SummarnueTable = (Structures.SummarnueTable)CONVERTS.ByteToStructura(data, SummarnueTable);
+                    Reply(command, 1, SummarnueTable);
+                    break;
                 case 0x0019:
                     if (WriteProtected(option1)) { Reply(command, 0, DateTimeOf(Clock)); break; }
                     Clock = DateTimeOf((Structures.datetime)CONVERTS.ByteToStructura(data, new Structures.datetime()));

@@ -102,6 +102,61 @@ namespace Tests
             return text;
         }
 
+        /// <summary>Opens the pages that hold the control, as the user does before using it.</summary>
+        public static void Show(Control control)
+        {
+            Ui(() =>
+            {
+                for (Control c = control; c != null; c = c.Parent)
+                    if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            });
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        /// <summary>
+        /// Waits for the open editor, lets the test fill its inputs (text boxes, combo boxes and
+        /// date pickers in the order they were added) and presses its save button.
+        /// </summary>
+        public static void Edit(Action<TextBox[], ComboBox[], DateTimePicker[]> fill)
+        {
+            WaitUntil(() => Ui(() => Obtatix.ModuleClass.EditDataFrom != null));
+            Ui(() =>
+            {
+                Form editor = Obtatix.ModuleClass.EditDataFrom;
+                var controls = All(editor).ToList();
+                fill(controls.OfType<TextBox>().ToArray(), controls.OfType<ComboBox>().ToArray(), controls.OfType<DateTimePicker>().ToArray());
+                Click(controls.OfType<Button>().First(b => b.Text == "Внести изменения"));
+            });
+        }
+
+        /// <summary>
+        /// Presses a button without waiting for its handler, which may show a modal message box.
+        /// </summary>
+        public static void Click(Button button)
+        {
+            Login.BeginInvoke((Action)(() => button.PerformClick()));
+        }
+
+        /// <summary>Closes the open editor as its Cancel button does.</summary>
+        public static void CancelEdit()
+        {
+            Ui(() => { if (Obtatix.ModuleClass.EditDataFrom != null) Obtatix.ModuleClass.EditDataFrom.Close(); });
+        }
+
+        /// <summary>Rows of a list view: name column and value column.</summary>
+        public static System.Collections.Generic.List<string[]> Rows(ListView view, int name = 1, int value = 2)
+        {
+            return Ui(() => view.Items.Cast<ListViewItem>().Select(i => new[] { i.SubItems[name].Text, i.SubItems[value].Text, i.Group == null ? "" : i.Group.Header }).ToList());
+        }
+
         /// <summary>The requests the device took since the given count.</summary>
         public static System.Collections.Generic.List<Tuple<ushort, byte, byte[]>> RequestsSince(int count)
         {

@@ -148,13 +148,14 @@ namespace Obtatix.Forms
                         items_counter++;
                         break;
                     default:
-                        // Config bytes 0xA1, 0xA2 and 0x30..0x5F get a text box. Every other byte
-                        // gets no field and does not advance items_counter.
+                        // Config bytes 0xA1, 0xA2 and 0x30..0x5F get a text box for a number that is
+                        // not negative. Every other byte gets no field and does not advance
+                        // items_counter.
                         if (config_line == 0xa1 || config_line == 0xa2 || (config_line >= 0x30 && config_line < 0x60))
                         {
                             ModuleClass.EditDataFrom.ADD_label(SummView.Items[items_counter].SubItems[1].Text);
                             global_text_box[items_counter] =
-                                ModuleClass.EditDataFrom.ADD_textbox(SummView.Items[items_counter].SubItems[2].Text);
+                                ModuleClass.EditDataFrom.ADD_textbox(SummView.Items[items_counter].SubItems[2].Text, 0, float.MaxValue);
                             items_counter++;
                         }
                         break;
