@@ -11,7 +11,7 @@ using Windows.Devices.Bluetooth.GenericAttributeProfile;
 
 namespace Stubs
 {
-    public unsafe class Device : BleRadioDevice
+    public unsafe partial class Device : BleRadioDevice
     {
         public const byte SECRET_CODE = 0x19;
 
@@ -134,6 +134,8 @@ namespace Stubs
                 n->switch_LoRa_modul = 0;
             }
 
+            GsmLog.Write("Modem ready, SIM OK");
+            WifiLog.Write("Wi-Fi module ready");
             AddPodSystem("Отопление", 0, 0, 2);
             AddPodSystem("ГВС", 2, 2, 2);
 
@@ -313,6 +315,7 @@ namespace Stubs
 
         void Answer(ushort command, byte option1, byte option2, byte[] data)
         {
+            if (AnswerModems(command, data)) return;
             switch (command)
             {
                 case 0x0001:
