@@ -315,7 +315,7 @@ namespace Stubs
 
         void Answer(ushort command, byte option1, byte option2, byte[] data)
         {
-            if (AnswerModems(command, data)) return;
+            if (AnswerModems(command, data) || AnswerFiles(command, data)) return;
             switch (command)
             {
                 case 0x0001:

@@ -145,6 +145,28 @@ namespace Tests
             Login.BeginInvoke((Action)(() => button.PerformClick()));
         }
 
+        /// <summary>
+        /// Waits for the open file dialog, types the path as the file name and presses its open
+        /// or save button.
+        /// </summary>
+        public static void ChooseFile(string path)
+        {
+            Form dialog = null;
+            WaitUntil(() => (dialog = Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.Contains("DialogForm")))) != null);
+            Ui(() =>
+            {
+                var controls = All(dialog).ToList();
+                controls.OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                Click(controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save" || b.Text == "Открыть" || b.Text == "Сохранить"));
+            });
+        }
+
+        /// <summary>A button of a form, found by its name.</summary>
+        public static Button Button(Control form, string name)
+        {
+            return Ui(() => All(form).OfType<Button>().First(b => b.Name == name));
+        }
+
         /// <summary>Closes the open editor as its Cancel button does.</summary>
         public static void CancelEdit()
         {

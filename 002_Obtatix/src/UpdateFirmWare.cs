@@ -155,8 +155,44 @@ namespace Obtatix
             return true;
         }
 
-        public void OpenAndPripareFileMicroprograms(string HexFilePath, string BinFilePath, int TypeProgram)
+        /// <summary>
+        /// Converts the .hex file of a microcontroller program (TypeProgram FirmWareProgram or
+        /// BootLoaderProgram) into the .bin that the transfer sends: one ProgramsStack record per
+        /// row of 128 program words that the file fills, with the row's program address (two
+        /// address units per word) and its words as three bytes each, low byte first. A file that
+        /// ImportHexFile reports bad leaves no .bin; the user is told and false is returned.
+        /// </summary>
+        public bool OpenAndPripareFileMicroprograms(string HexFilePath, string BinFilePath, int TypeProgram)
         {
+            File.Delete(BinFilePath);
+            uint[] ProgramMemory;
+            if ((TypeProgram != FirmWareProgram && TypeProgram != BootLoaderProgram) || !ImportHexFile(HexFilePath, out ProgramMemory))
+            {
+                System.Windows.Forms.MessageBox.Show("Файл прошивки содержит ошибки и не может быть отправлен");
+                return false;
+            }
+            ProgramsStackS = new List<ProgramsStack>();
+            SendedProgramsStackS = 0;
+            for (int row = 0; row < ProgramMemory.Length; row += 128)
+            {
+                if (ProgramMemory.Skip(row).Take(128).All(word => word == 0xFFFFFF)) continue;
+                ProgramsStack stack = new ProgramsStack();
+                stack.adress = (uint)(row * 2);
+                for (int i = 0; i < 128 && row + i < ProgramMemory.Length; i++)
+                {
+                    stack.Data[i * 3] = (byte)ProgramMemory[row + i];
+                    stack.Data[i * 3 + 1] = (byte)(ProgramMemory[row + i] >> 8);
+                    stack.Data[i * 3 + 2] = (byte)(ProgramMemory[row + i] >> 16);
+                }
+                ProgramsStackS.Add(stack);
+            }
+            using (FileStream F = File.Create(BinFilePath))
+                foreach (ProgramsStack stack in ProgramsStackS)
+                {
+                    byte[] Record = CONVERTS.StructuraToByte(stack);
+                    F.Write(Record, 0, Record.Length);
+                }
+            return true;
         }
     }
 }

@@ -247,7 +247,7 @@ namespace Obtatix.Forms
                 string binfilename = filename.Replace(".hex", ".bin");
                 // The type number passed to the converter, 3, is the same as the LoadTypeFile set
                 // below.
-                ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 3);
+                if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 3)) return;
 
                 ModuleClass.STORAGEFiles.LoadTypeFile = 3;
                 ModuleClass.STORAGEFiles.LoadOffsetFile = 0;
@@ -273,7 +273,7 @@ namespace Obtatix.Forms
                 string filename = openFileDialog1.FileName;
                 string binfilename = filename.Replace(".hex", ".bin");
                 // The bootloader path uses type 2 both for the conversion and for LoadTypeFile.
-                ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 2);
+                if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 2)) return;
 
                 ModuleClass.STORAGEFiles.LoadTypeFile = 2;
                 ModuleClass.STORAGEFiles.LoadOffsetFile = 0;
