@@ -88,7 +88,7 @@ namespace Tests
         }
 
         /// <summary>Waits for a message box, closes it and returns its text.</summary>
-        public static string Message()
+        public static string Message(bool close = true)
         {
             string text = null;
             WaitUntil(() => (text = Ui(() =>
@@ -96,7 +96,7 @@ namespace Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
                 if (box == null) return null;
                 string t = (string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
-                box.Close();
+                if (close) box.Close();
                 return t;
             })) != null);
             return text;

@@ -122,3 +122,45 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    /// <summary>
+    /// Resetting the ESP32 ends the program, so that job runs in a process of its own: this
+    /// assembly started with the argument reset-esp32.
+    /// </summary>
+    public class ResetEsp32Tests
+    {
+        public static int Main(string[] args)
+        {
+            if (args.Length != 1 || args[0] != "reset-esp32") return 2;
+            Console.OutputEncoding = Encoding.UTF8;
+            App.Connected();
+            App.Show(ModuleClass.ServiceForm);
+            var button = App.Button(ModuleClass.ServiceForm, "ResetESP32Button");
+            App.Show(button);
+            App.Click(button);
+            Console.WriteLine("message: " + App.Message(false));
+            Console.WriteLine("requests: " + string.Join(",", App.Device.Requests.Skip(14).Select(r => r.Item1)));
+            Console.Out.Flush();
+            App.Message();
+            System.Threading.Thread.Sleep(10000);
+            return 1;
+        }
+
+        [Fact]
+        public void ResetEsp32SendsTheRequestTellsTheUserAndEndsTheProgram()
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(ResetEsp32Tests).Assembly.Location + "\" reset-esp32")
+            { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
+            using (var child = System.Diagnostics.Process.Start(start))
+            {
+                string output = child.StandardOutput.ReadToEnd();
+                Assert.True(child.WaitForExit(30000));
+                Assert.Equal(0, child.ExitCode);
+                Assert.Contains("message: Программа будет закрыта", output);
+                Assert.Contains("requests: 95", output);
+            }
+        }
+    }
+}
