@@ -34,9 +34,21 @@ namespace Stubs
         /// <summary>One bit per subsystem whose loop reports an accident.</summary>
         public byte Avariya;
 
-        /// <summary>The device clock runs with the machine's clock, shifted by what was set.</summary>
+        /// <summary>
+        /// The device clock runs with the machine's clock, shifted by what was set. Set backwards
+        /// or more than two days ahead, the archives go on from the new hour.
+        /// </summary>
         public TimeSpan ClockOffset;
-        public DateTime Clock { get { return DateTime.Now + ClockOffset; } set { ClockOffset = value - DateTime.Now; } }
+        public DateTime Clock
+        {
+            get { return DateTime.Now + ClockOffset; }
+            set
+            {
+                ClockOffset = value - DateTime.Now;
+                DateTime hour = new DateTime(value.Year, value.Month, value.Day, value.Hour, 0, 0);
+                if (hour < Archived || hour - Archived > TimeSpan.FromDays(2)) Archived = hour;
+            }
+        }
 
         /// <summary>Every request the device took, in order: command, Option1 and payload.</summary>
         public readonly List<Tuple<ushort, byte, byte[]>> Requests = new List<Tuple<ushort, byte, byte[]>>();
@@ -148,6 +160,7 @@ namespace Stubs
                     s->timeWork[i] = 4380 + i;
                     s->timeNotWork[i] = 12 + i;
                 }
+            InitialiseArchives();
             fixed (Structures.StatusTable* st = &StatusTable)
             {
                 st->SwitchSaveButton = 0;
@@ -203,10 +216,9 @@ namespace Stubs
         }
 
         /// <summary>Current values, computed from the device clock so that each read differs.</summary>
-        public Structures.PokazaniyaTable Pokazaniya()
+        public Structures.PokazaniyaTable Pokazaniya(DateTime now)
         {
             var t = new Structures.PokazaniyaTable();
-            DateTime now = Clock;
             t.date_time = DateTimeOf(now);
             t.timeED = 1;
             t.avariya_contur = Avariya;
@@ -315,7 +327,8 @@ namespace Stubs
 
         void Answer(ushort command, byte option1, byte option2, byte[] data)
         {
-            if (AnswerModems(command, data) || AnswerFiles(command, data)) return;
+            Archive(Clock);
+            if (AnswerModems(command, data) || AnswerFiles(command, data) || AnswerArchives(command, option1, data)) return;
             switch (command)
             {
                 case 0x0001:
@@ -329,13 +342,16 @@ namespace Stubs
                     if (option1 < PodSystems.Count) Reply(command, option1, PodSystems[option1]);
                     break;
                 case 0x0007: Reply(command, 1, ConfigurationString()); break;
-                case 0x001E: Reply(command, 1, Pokazaniya()); break;
+                case 0x001E: Reply(command, 1, Pokazaniya(Clock)); break;
                 case 0x0020:
                     SummarnueTable.date_time = DateTimeOf(Clock);
                     Reply(command, 1, SummarnueTable);
                     break;
                 case 0x000A: Reply(command, 1, Measurement()); break;
-                case 0x0006: Reply(command, 1, StatusTable); break;
+                case 0x0006:
+                    StatusOfArchives();
+                    Reply(command, 1, StatusTable);
+                    break;
                 case 122:
                     if (WriteProtected(option1)) { Reply(command, 0, SummarnueTable); break; }
                     SummarnueTable = (Structures.SummarnueTable)CONVERTS.ByteToStructura(data, SummarnueTable);
@@ -344,6 +360,8 @@ namespace Stubs
                 case 0x0019:
                     if (WriteProtected(option1)) { Reply(command, 0, DateTimeOf(Clock)); break; }
                     Clock = DateTimeOf((Structures.datetime)CONVERTS.ByteToStructura(data, new Structures.datetime()));
+                    AddEvent(Clock, 10);
+                    Archive(Clock);
                     Reply(command, 1, DateTimeOf(Clock));
                     break;
             }

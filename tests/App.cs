@@ -32,6 +32,7 @@ namespace Tests
                     UiThread.SetApartmentState(ApartmentState.STA);
                     UiThread.Start();
                     WaitUntil(() => Program.LOGINFORM != null && Program.LOGINFORM.IsHandleCreated);
+                    WaitUntil(() => (bool)Program.LOGINFORM.Invoke((Func<bool>)(() => Program.LOGINFORM.Visible && Program.LOGINFORM.SearchButton.CanSelect)));
                 }
                 return Program.LOGINFORM;
             }
@@ -177,6 +178,14 @@ namespace Tests
         public static System.Collections.Generic.List<string[]> Rows(ListView view, int name = 1, int value = 2)
         {
             return Ui(() => view.Items.Cast<ListViewItem>().Select(i => new[] { i.SubItems[name].Text, i.SubItems[value].Text, i.Group == null ? "" : i.Group.Header }).ToList());
+        }
+
+        /// <summary>Waits for a question box and answers it.</summary>
+        public static string Answer(DialogResult answer)
+        {
+            string text = Message(false);
+            Ui(() => Application.OpenForms.Cast<Form>().First(f => f.GetType().Name.Contains("MessageBox")).DialogResult = answer);
+            return text;
         }
 
         /// <summary>The requests the device took since the given count.</summary>

@@ -26,7 +26,7 @@ namespace Obtatix.Modules
             // throw.
             for (int i = 0; i < split1.Length; i++)
                 if (first_row_is_column_name)
-                    dt.Columns.Add(split1[i]);
+                    dt.Columns.Add(split1[i].Trim('"'));
                 else
                     dt.Columns.Add("column_" + i);
 
@@ -41,7 +41,7 @@ namespace Obtatix.Modules
                 // remaining cells DBNull.
                 for (int i = 0; i < Math.Min(split.Length, dt.Columns.Count); i++)
                 {
-                    row[i] = split[i];                    
+                    row[i] = split[i].Trim('"');
                 }
                 dt.Rows.Add(row);
                 line = tr.ReadLine();
