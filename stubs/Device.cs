@@ -125,10 +125,10 @@ namespace Stubs
                     l->switch_volume[i] = 1;
                     l->rasxod_Bimpulsa[i] = 10; l->rasxod_MaxValue[i] = 30; l->rasxod_MinValue[i] = 0.3f;
                 }
-                l->CountUsedNumberChenal = 4;
-                l->CountUsedDeltaTemperaturaDavleniePeremen = 4;
-                l->CountUsedDeltaMassaPeremen = 4;
-                l->CountUsedQperemen = 2;
+                l->CountUsedNumberChenal = 6;
+                l->CountUsedDeltaTemperaturaDavleniePeremen = 6;
+                l->CountUsedDeltaMassaPeremen = 6;
+                l->CountUsedQperemen = 3;
                 l->CountPodSystemsYchetaTY = 2;
             }
 
@@ -328,7 +328,8 @@ namespace Stubs
         void Answer(ushort command, byte option1, byte option2, byte[] data)
         {
             Archive(Clock);
-            if (AnswerModems(command, data) || AnswerFiles(command, data) || AnswerArchives(command, option1, data)) return;
+            if (AnswerModems(command, data) || AnswerFiles(command, data) || AnswerArchives(command, option1, data)
+                || AnswerSettings(command, option1, option2, data)) return;
             switch (command)
             {
                 case 0x0001:

@@ -133,7 +133,15 @@ namespace Tests
             {
                 Form editor = Obtatix.ModuleClass.EditDataFrom;
                 var controls = All(editor).ToList();
-                fill(controls.OfType<TextBox>().ToArray(), controls.OfType<ComboBox>().ToArray(), controls.OfType<DateTimePicker>().ToArray());
+                try
+                {
+                    fill(controls.OfType<TextBox>().ToArray(), controls.OfType<ComboBox>().ToArray(), controls.OfType<DateTimePicker>().ToArray());
+                }
+                catch
+                {
+                    editor.Close();
+                    throw;
+                }
                 Click(controls.OfType<Button>().First(b => b.Text == "Внести изменения"));
             });
         }

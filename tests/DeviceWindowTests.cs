@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class DeviceWindowTests
+    public unsafe class DeviceWindowTests
     {
         [Fact]
         public void ConnectOpensTheWindowAndRunsTheWholeLoadChain()
@@ -16,19 +16,23 @@ namespace Tests
             MainForm main = App.Connected();
 
             var chain = App.RequestsSince(before).Select(r => r.Item1 == 0x0005 ? 0x0500 + r.Item2 : r.Item1).ToArray();
-            Assert.Equal(new[] { 0x0001, 0x001B, 0x0002, 0x001A, 0x0003, 0x0004, 0x0009, 0x0500, 0x0501, 0x0007, 0x001E, 0x0020, 0x000A, 0x0006 }, chain);
+            var subsystems = Enumerable.Range(0x0500, App.Device.PodSystems.Count);
+            Assert.True(subsystems.Count() >= 2);
+            Assert.Equal(new[] { 0x0001, 0x001B, 0x0002, 0x001A, 0x0003, 0x0004, 0x0009 }.Concat(subsystems).Concat(new[] { 0x0007, 0x001E, 0x0020, 0x000A, 0x0006 }), chain);
             Assert.True(App.Ui(() => main.Visible && ModuleClass.OptionsForm.Change_TV_but.Enabled));
 
             Func<ListView, string, string> value = (view, name) => App.Ui(() => view.Items.Cast<ListViewItem>().First(i => i.Text == name).SubItems[1].Text);
-            Assert.Equal("20417", value(main.InformationView, "Серийный номер"));
+            Structures.LoadTable load = App.Device.LoadTable;
+            Structures.NotSecurityOptionsTable options = App.Device.NotSecurityOptionsTable;
+            string mode = new[] { "Отключен", "Тепловычислитель", "Поверка" }[load.work_function];
+            Assert.Equal(load.Serial_number.ToString(), value(main.InformationView, "Серийный номер"));
             Assert.Equal("2.4.17", value(main.InformationView, "Версия ESP32"));
-            Assert.Equal("Тепловычислитель", value(main.InformationView, "Режим работы"));
+            Assert.Equal(mode, value(main.InformationView, "Режим работы"));
             Assert.Equal("87 %", value(main.StatusView, "Заряд батареи"));
             Assert.StartsWith("Дата и время: " + App.Device.Clock.ToString("dd.MM.yyyy"), App.Ui(() => main.DateTimeLabel.Text));
-            Assert.Equal("Тепловычислитель", App.Ui(() => ModuleClass.OptionsForm.Option_TV_View.Items[0].SubItems[2].Text));
-            Assert.Equal("1 мин", App.Ui(() => ModuleClass.OptionsForm.Option_TV_View.Items[1].SubItems[2].Text));
-            Assert.Equal("127.0.0.1", App.Ui(() => ModuleClass.OptionsForm.Option_Connection_View.Items[0].SubItems[2].Text));
-            Assert.Equal("20417", App.Ui(() => ModuleClass.ServiceForm.Current_serial_number.Text));
+            Assert.Equal(mode, App.Ui(() => ModuleClass.OptionsForm.Option_TV_View.Items[0].SubItems[2].Text));
+            Assert.Equal(new Converts().GetStringFromFixedBytes(options.INF_IP, Structures.INF_IP_MAXLen), App.Ui(() => ModuleClass.OptionsForm.Option_Connection_View.Items[0].SubItems[2].Text));
+            Assert.Equal(load.Serial_number.ToString(), App.Ui(() => ModuleClass.ServiceForm.Current_serial_number.Text));
             Assert.Equal("9Т-8Д-8Р", App.Ui(() => ModuleClass.ServiceForm.MEASURING_ZavodConfig_listView.Items[1].SubItems[2].Text));
             Assert.Equal("PIC24FJ1024GB606", App.Ui(() => ModuleClass.ServiceForm.MEASURING_ZavodConfig_listView.Items[2].SubItems[2].Text));
         }

@@ -27,6 +27,7 @@ namespace Tests
             App.Show(ModuleClass.ServiceForm);
             Button button = App.Button(ModuleClass.ServiceForm, name);
             App.Show(button);
+            App.WaitUntil(() => App.Ui(() => button.Enabled));
             App.Click(button);
         }
 
@@ -107,8 +108,9 @@ namespace Tests
         public void DeleteBootLoaderResetMicrocontrollerAndLcdCalibration()
         {
             App.Connected();
+            int deleted = App.Device.Requests.Count;
             Press("DeleteBootLoaderForMCbutton");
-            App.WaitUntil(() => Status() == "Настройки загружены" && App.Device.Requests.Last().Item1 == 0x0006 || Status() == "BOOT загрузчик успешно удален");
+            App.WaitUntil(() => App.RequestsSince(deleted).Any(r => r.Item1 == 0x0054) && Status() == "Настройки загружены");
             App.WaitUntil(() => App.Ui(() => ModuleClass.MAINFORM.InformationView.Items[5].SubItems[1].Text) == "");
 
             int resets = App.Device.ResetsMK;

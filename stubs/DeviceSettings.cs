@@ -1,0 +1,74 @@
+// Part of the device stand-in (stubs/Device.cs): settings writes. Each protected write is
+// refused while the save switch is locked and the request lacks the secret code.
+using System;
+using Obtatix;
+
+namespace Stubs
+{
+    public unsafe partial class Device
+    {
+        /// <summary>True where the subsystem takes no more channels and variables than configured.</summary>
+        bool Fits(Structures.PodSystemaYchetaTY p)
+        {
+            return p.CountChenals[0] > 0
+                && p.FirstUsedNumberChenal[0] + p.CountChenals[0] <= LoadTable.CountUsedNumberChenal
+                && p.FirstUsedTemperaturaDavleniePeremen[0] + p.CountDeltaTemperaturaDavleniePeremen[0] <= LoadTable.CountUsedDeltaTemperaturaDavleniePeremen
+                && p.FirstUsedDeltaMassaPeremen[0] + p.CountDeltaMassaPeremen[0] <= LoadTable.CountUsedDeltaMassaPeremen
+                && p.FirstUsedQperemen[0] + p.CountQperemen[0] <= LoadTable.CountUsedQperemen;
+        }
+
+        static bool ColdWaterChenal(byte on, byte chenal)
+        {
+            return on == 0 || (chenal >= 1 && chenal <= 8);
+        }
+
+        bool AnswerSettings(ushort command, byte option1, byte option2, byte[] data)
+        {
+            switch (command)
+            {
+                case 0x0014:
+                    if (WriteProtected(option1)) { Reply(command, 0, LoadTable); break; }
+                    LoadTable = (Structures.LoadTable)CONVERTS.ByteToStructura(data, LoadTable);
+                    Reply(command, 1, LoadTable);
+                    break;
+                case 0x0016:
+                    NotSecurityOptionsTable = (Structures.NotSecurityOptionsTable)CONVERTS.ByteToStructura(data, NotSecurityOptionsTable);
+                    Reply(command, 1, NotSecurityOptionsTable);
+                    break;
+                case 0x000E:
+                    if (WriteProtected(option1)) { Reply(command, 0, null); break; }
+                    var l = (Structures.LoadTable)CONVERTS.ByteToStructura(data, new Structures.LoadTable());
+                    if (!ColdWaterChenal(l.switch_TemperaturaColdWater, l.NumChenal_TemperaturaColdWater) || !ColdWaterChenal(l.switch_DavlenieColdWater, l.NumChenal_DavlenieColdWater)
+                        || !ColdWaterChenal(l.switch_RasxodColdWater, l.NumChenal_RasxodColdWater))
+                    {
+                        Reply(command, 3, null);
+                        break;
+                    }
+                    LoadTable.switch_TemperaturaColdWater = l.switch_TemperaturaColdWater;
+                    LoadTable.NumChenal_TemperaturaColdWater = l.NumChenal_TemperaturaColdWater;
+                    LoadTable.switch_DavlenieColdWater = l.switch_DavlenieColdWater;
+                    LoadTable.NumChenal_DavlenieColdWater = l.NumChenal_DavlenieColdWater;
+                    LoadTable.switch_RasxodColdWater = l.switch_RasxodColdWater;
+                    LoadTable.NumChenal_RasxodColdWater = l.NumChenal_RasxodColdWater;
+                    Reply(command, 1, null);
+                    break;
+                case 0x000F:
+                case 0x0010:
+                    if (WriteProtected(option1)) { Reply(command, 2, null); break; }
+                    var p = (Structures.PodSystemaYchetaTY)CONVERTS.ByteToStructura(data, new Structures.PodSystemaYchetaTY());
+                    int index = command == 0x0010 ? PodSystems.Count : option2;
+                    if (index > PodSystems.Count || (command == 0x000F && index == PodSystems.Count) || !Fits(p))
+                    {
+                        Reply(command, 0, null);
+                        break;
+                    }
+                    if (index == PodSystems.Count) PodSystems.Add(p); else PodSystems[index] = p;
+                    LoadTable.CountPodSystemsYchetaTY = (byte)PodSystems.Count;
+                    Reply(command, 1, null);
+                    break;
+                default: return false;
+            }
+            return true;
+        }
+    }
+}
