@@ -39,7 +39,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ServerBluetoothAndGsmSettingsReachTheDeviceAndAPortOutOfRangeIsRefused()
+        public void CommunicationSettingsReachTheDeviceAndAPortOutOfRangeIsRefused()
         {
             App.Connected();
             var options = ModuleClass.OptionsForm;
@@ -61,6 +61,17 @@ namespace Tests
             App.Edit((boxes, combos, dates) => Select(combos[0], "Выключен"));
             App.WaitUntil(() => App.Device.NotSecurityOptionsTable.switch_Bluetooth_modul == 0 && App.Ui(() => options.Change_Bluetooth_but.Enabled));
             Assert.Equal("Выключен", App.Ui(() => options.OptionBluetoothView.Items[0].SubItems[2].Text));
+
+            Press(options.Change_LoRa_but);
+            App.Edit((boxes, combos, dates) => Select(combos[0], "Включен"));
+            App.WaitUntil(() => App.Device.NotSecurityOptionsTable.switch_LoRa_modul == 1 && App.Ui(() => options.Change_LoRa_but.Enabled));
+            Assert.Equal("Включен", App.Ui(() => options.OptionLoRaView.Items[0].SubItems[2].Text));
+
+            Press(options.Change_WiFi_but);
+            App.Edit((boxes, combos, dates) => { boxes[0].Text = "office-net"; boxes[1].Text = "87654321"; });
+            App.WaitUntil(() => App.Ui(() => options.Change_WiFi_but.Enabled && options.OptionWiFiView.Items[3].SubItems[2].Text == "office-net"));
+            n = App.Device.NotSecurityOptionsTable;
+            Assert.Equal("office-net", new Converts().GetStringFromFixedBytes(n.WiFi_ssid, Structures.WiFi_ssid_MAXLen));
 
             Press(options.Change_GSM_but);
             App.Edit((boxes, combos, dates) => Select(combos[0], "Выключен"));
