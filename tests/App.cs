@@ -196,6 +196,12 @@ namespace Tests
             return text;
         }
 
+        /// <summary>The device window's status line.</summary>
+        public static string Status()
+        {
+            return Ui(() => Obtatix.ModuleClass.MAINFORM.StatusLabel.Text);
+        }
+
         /// <summary>The requests the device took since the given count.</summary>
         public static System.Collections.Generic.List<Tuple<ushort, byte, byte[]>> RequestsSince(int count)
         {

@@ -12,11 +12,6 @@ namespace Tests
     {
         static MagazinForm Magazin { get { return ModuleClass.MagazinForm; } }
 
-        static string Status()
-        {
-            return App.Ui(() => ModuleClass.MAINFORM.StatusLabel.Text);
-        }
-
         static DateTime Hour(DateTime d)
         {
             return new DateTime(d.Year, d.Month, d.Day, d.Hour, 0, 0);
@@ -32,7 +27,7 @@ namespace Tests
             App.Show(Magazin.ReadArxivButton);
             App.Ui(() => { Magazin.ArxivStartDateTimePicker.Value = start; Magazin.ArxivEndDateTimePicker.Value = end; });
             App.Ui(() => Magazin.ReadArxivButton.PerformClick());
-            App.WaitUntil(() => Status() == "Загрузка архива успешно завершена" && App.Ui(() => Magazin.ReadArxivButton.Enabled), 180);
+            App.WaitUntil(() => App.Status() == "Загрузка архива успешно завершена" && App.Ui(() => Magazin.ReadArxivButton.Enabled), 180);
         }
 
         [Fact]
@@ -62,7 +57,7 @@ namespace Tests
             File.Delete(path);
             App.Click(Magazin.SaveToFileButton);
             App.ChooseFile(path);
-            App.WaitUntil(() => Status() == "Архив сохранен в файл " + path);
+            App.WaitUntil(() => App.Status() == "Архив сохранен в файл " + path);
             var saved = App.Ui(() => Magazin.ArxivToTable());
             var read = new Obtatix.Modules.CSV().ImportFromCSV(path, true);
             Assert.Equal(saved.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName), read.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
@@ -82,7 +77,7 @@ namespace Tests
             App.WaitUntil(() => App.Ui(() => Magazin.ReadEventsButton.Enabled) && App.Ui(() => Magazin.CountEventsLabel.Text) == App.Device.Events.Count.ToString());
             App.Show(Magazin.ReadEventsButton);
             App.Ui(() => Magazin.ReadEventsButton.PerformClick());
-            App.WaitUntil(() => Status() == "Загрузка архива событий завершена");
+            App.WaitUntil(() => App.Status() == "Загрузка архива событий завершена");
             var rows = App.Ui(() => Magazin.EventsView.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text).ToList());
             Assert.Equal(App.Device.Events.Select(e => Stubs.Device.DateTimeOf(e.date_time).ToString("dd.MM.yyyy HH:mm:ss") + " " + e.EventNum), rows);
         }
@@ -157,18 +152,18 @@ namespace Tests
 
             App.Click(journal);
             App.Answer(DialogResult.Yes);
-            App.WaitUntil(() => Status() == "Журнал с МК успешно очищен");
+            App.WaitUntil(() => App.Status() == "Журнал с МК успешно очищен");
             Assert.Empty(App.Device.Hourly);
             App.WaitUntil(() => App.Ui(() => journal.Enabled));
 
             App.Click(App.Button(ModuleClass.ServiceForm, "ClearNacoplenPokazButton"));
             App.Answer(DialogResult.Yes);
-            App.WaitUntil(() => Status() == "Накопленные показания успешно очищены");
+            App.WaitUntil(() => App.Status() == "Накопленные показания успешно очищены");
             unsafe { Structures.SummarnueTable s = App.Device.SummarnueTable; Assert.Equal(0f, s.volume[0]); }
 
             App.Click(App.Button(ModuleClass.ServiceForm, "ClearEventArxivButton"));
             App.Answer(DialogResult.Yes);
-            App.WaitUntil(() => Status() == "Архив событий успешно очищен");
+            App.WaitUntil(() => App.Status() == "Архив событий успешно очищен");
             Assert.Empty(App.Device.Events);
         }
     }

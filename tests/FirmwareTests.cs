@@ -17,11 +17,6 @@ namespace Tests
             return Path.Combine(dir, name);
         }
 
-        static string Status()
-        {
-            return App.Ui(() => ModuleClass.MAINFORM.StatusLabel.Text);
-        }
-
         static void Press(string name)
         {
             App.Show(ModuleClass.ServiceForm);
@@ -46,21 +41,21 @@ namespace Tests
             byte[] file = Enumerable.Range(0, 4000).Select(i => (byte)(i * 7)).ToArray();
             File.WriteAllBytes(path, file);
             int maximum = 0;
-            EventHandler watch = (s, e) => { if (Status().StartsWith("Идет загрузка (")) maximum = Math.Max(maximum, ModuleClass.MAINFORM.StatusProgressBar.Value); };
+            EventHandler watch = (s, e) => { if (App.Status().StartsWith("Идет загрузка (")) maximum = Math.Max(maximum, ModuleClass.MAINFORM.StatusProgressBar.Value); };
             App.Ui(() => ModuleClass.MAINFORM.StatusLabel.TextChanged += watch);
             Press("UpdateFirmwareForESP32");
             App.ChooseFile(path);
-            App.WaitUntil(() => Status() == "Прошивка для ESP32 успешно установлена");
+            App.WaitUntil(() => App.Status() == "Прошивка для ESP32 успешно установлена");
             App.Ui(() => ModuleClass.MAINFORM.StatusLabel.TextChanged -= watch);
             Assert.Equal(file, App.Device.ReceivedFile);
             Assert.Equal(4000, maximum);
             Assert.Equal(4000, App.Ui(() => ModuleClass.MAINFORM.StatusProgressBar.Maximum));
 
-            EventHandler change = (s, e) => { if (Status() == "Идет отправка файла прошивки для ESP32...") File.WriteAllBytes(path, file.Reverse().ToArray()); };
+            EventHandler change = (s, e) => { if (App.Status() == "Идет отправка файла прошивки для ESP32...") File.WriteAllBytes(path, file.Reverse().ToArray()); };
             App.Ui(() => ModuleClass.MAINFORM.StatusLabel.TextChanged += change);
             Press("UpdateFirmwareForESP32");
             App.ChooseFile(path);
-            App.WaitUntil(() => Status() == "Ошибка, контрольные суммы не сопадают!");
+            App.WaitUntil(() => App.Status() == "Ошибка, контрольные суммы не сопадают!");
             App.Ui(() => ModuleClass.MAINFORM.StatusLabel.TextChanged -= change);
         }
 
@@ -80,7 +75,7 @@ namespace Tests
             int since = App.Device.Requests.Count;
             Press("UpdateSoftForMCbutton");
             App.ChooseFile(hex);
-            App.WaitUntil(() => App.RequestsSince(since).Any(r => r.Item1 == 0x0002) && Status() == "Настройки загружены");
+            App.WaitUntil(() => App.RequestsSince(since).Any(r => r.Item1 == 0x0002) && App.Status() == "Настройки загружены");
             Assert.Equal("MK", App.Device.Installed);
             byte[] bin = File.ReadAllBytes(Temp("main.bin"));
             Assert.Equal(bin, App.Device.ReceivedFile);
@@ -92,7 +87,7 @@ namespace Tests
             File.WriteAllLines(Temp("boot.hex"), new[] { Record(0x0400, 0, 0x01, 0x02, 0x03, 0x00), Record(0x0000, 1) });
             Press("UpdateBootLoaderForMCbutton");
             App.ChooseFile(Temp("boot.hex"));
-            App.WaitUntil(() => App.Device.Installed == "BOOT" && Status() == "Настройки загружены");
+            App.WaitUntil(() => App.Device.Installed == "BOOT" && App.Status() == "Настройки загружены");
             Assert.Equal(388, File.ReadAllBytes(Temp("boot.bin")).Length);
 
             File.WriteAllLines(Temp("bad.hex"), new[] { Record(0x0000, 4, 0x00, 0x10), Record(0x0000, 0, 0x01, 0x02, 0x03, 0x00), Record(0x0000, 1) });
@@ -110,12 +105,12 @@ namespace Tests
             App.Connected();
             int deleted = App.Device.Requests.Count;
             Press("DeleteBootLoaderForMCbutton");
-            App.WaitUntil(() => App.RequestsSince(deleted).Any(r => r.Item1 == 0x0054) && Status() == "Настройки загружены");
+            App.WaitUntil(() => App.RequestsSince(deleted).Any(r => r.Item1 == 0x0054) && App.Status() == "Настройки загружены");
             App.WaitUntil(() => App.Ui(() => ModuleClass.MAINFORM.InformationView.Items[5].SubItems[1].Text) == "");
 
             int resets = App.Device.ResetsMK;
             Press("ResetMKButton");
-            App.WaitUntil(() => Status() == "Перезапуск МК произведен успешно");
+            App.WaitUntil(() => App.Status() == "Перезапуск МК произведен успешно");
             Assert.Equal(resets + 1, App.Device.ResetsMK);
 
             int since = App.Device.Requests.Count;

@@ -8,11 +8,6 @@ namespace Tests
 {
     public unsafe class SettingsTests
     {
-        static string Status()
-        {
-            return App.Ui(() => ModuleClass.MAINFORM.StatusLabel.Text);
-        }
-
         static void Press(Button button)
         {
             App.WaitUntil(() => App.Ui(() => button.Enabled));
@@ -35,7 +30,7 @@ namespace Tests
             App.WaitUntil(() => App.Ui(() => options.Option_TV_View.Items[1].SubItems[2].Text) == "5 сек" && App.Device.LoadTable.time_integrirov == 5);
             Assert.Equal(2, App.Device.LoadTable.work_function);
             Assert.Equal("Поверка", App.Ui(() => options.Option_TV_View.Items[0].SubItems[2].Text));
-            Assert.Equal("Новые настройки успешно установлены", Status());
+            Assert.Equal("Новые настройки успешно установлены", App.Status());
         }
 
         [Fact]
@@ -138,19 +133,19 @@ namespace Tests
             App.Ui(() => algoritms.PodSystemsView.Items[1].Selected = true);
             Press(algoritms.ChangePodSystemButton);
             App.Edit((boxes, combos, dates) => { boxes[0].Text = "ГВС-2"; boxes[2].Text = "3"; });
-            App.WaitUntil(() => Status() == "Настройки загружены" && App.Ui(() => algoritms.PodSystemsView.Items[1].Text) == "ГВС-2");
+            App.WaitUntil(() => App.Status() == "Настройки загружены" && App.Ui(() => algoritms.PodSystemsView.Items[1].Text) == "ГВС-2");
             Assert.Equal("3", App.Ui(() => algoritms.PodSystemsView.Items[1].SubItems[5].Text));
             Assert.Contains("ГВС-2", App.Ui(() => ModuleClass.PokazaniyaForm.PodSystemComboBox.Items.Cast<string>().ToArray()));
 
             Press(algoritms.AddPodSystemButton);
             App.Edit((boxes, combos, dates) => { boxes[0].Text = "Вентиляция"; boxes[1].Text = "3"; });
             App.WaitUntil(() => App.Device.Requests.Last().Item1 == 0x0010 || App.Device.Requests.Any(r => r.Item1 == 0x0010));
-            App.WaitUntil(() => Status() == "Ошибка в подсистемах учета ТЭ");
+            App.WaitUntil(() => App.Status() == "Ошибка в подсистемах учета ТЭ");
             Assert.Equal(2, App.Device.PodSystems.Count);
 
             Press(algoritms.AddPodSystemButton);
             App.Edit((boxes, combos, dates) => { boxes[0].Text = "Вентиляция"; boxes[1].Text = "2"; });
-            App.WaitUntil(() => Status() == "Настройки загружены" && App.Ui(() => algoritms.PodSystemsView.Items.Count) == 3);
+            App.WaitUntil(() => App.Status() == "Настройки загружены" && App.Ui(() => algoritms.PodSystemsView.Items.Count) == 3);
             Assert.Equal("5-6", App.Ui(() => algoritms.PodSystemsView.Items[2].SubItems[1].Text));
             Assert.Equal("0", App.Ui(() => algoritms.NotUsedView.Items[0].SubItems[1].Text));
 
