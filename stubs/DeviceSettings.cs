@@ -31,6 +31,11 @@ namespace Stubs
                     LoadTable = (Structures.LoadTable)CONVERTS.ByteToStructura(data, LoadTable);
                     Reply(command, 1, LoadTable);
                     break;
+                case 0x0015:
+                    if (WriteProtected(option1)) { Reply(command, 0, CalibrationTable); break; }
+                    CalibrationTable = (Structures.CalibrationTable)CONVERTS.ByteToStructura(data, CalibrationTable);
+                    Reply(command, 1, CalibrationTable);
+                    break;
                 case 0x0016:
                     NotSecurityOptionsTable = (Structures.NotSecurityOptionsTable)CONVERTS.ByteToStructura(data, NotSecurityOptionsTable);
                     Reply(command, 1, NotSecurityOptionsTable);
