@@ -8,6 +8,23 @@ namespace Stubs
     public unsafe partial class Device
     {
         /// <summary>True where the subsystem takes no more channels and variables than configured.</summary>
+        public Structures.KorrectKoeff KorrectKoeff = Neutral();
+        public Structures.RasxodZavisimostChenalsKoeff RasxodKoeff = NeutralRasxod();
+
+        static Structures.KorrectKoeff Neutral()
+        {
+            var k = new Structures.KorrectKoeff();
+            for (int i = 0; i < 8; i++) k.obemnui_rasxod[i] = 1;
+            return k;
+        }
+
+        static Structures.RasxodZavisimostChenalsKoeff NeutralRasxod()
+        {
+            var r = new Structures.RasxodZavisimostChenalsKoeff();
+            for (int i = 0; i < 8; i++) r.rasxodKoeff[i] = 1;
+            return r;
+        }
+
         bool Fits(Structures.PodSystemaYchetaTY p)
         {
             return p.CountChenals[0] > 0
@@ -35,6 +52,16 @@ namespace Stubs
                     if (WriteProtected(option1)) { Reply(command, 0, CalibrationTable); break; }
                     CalibrationTable = (Structures.CalibrationTable)CONVERTS.ByteToStructura(data, CalibrationTable);
                     Reply(command, 1, CalibrationTable);
+                    break;
+                case 120: Reply(command, 1, KorrectKoeff); break;
+                case 121:
+                    if (!WriteProtected(option1)) KorrectKoeff = (Structures.KorrectKoeff)CONVERTS.ByteToStructura(data, KorrectKoeff);
+                    Reply(command, (byte)(WriteProtected(option1) ? 0 : 1), KorrectKoeff);
+                    break;
+                case 123: Reply(command, 1, RasxodKoeff); break;
+                case 124:
+                    if (!WriteProtected(option1)) RasxodKoeff = (Structures.RasxodZavisimostChenalsKoeff)CONVERTS.ByteToStructura(data, RasxodKoeff);
+                    Reply(command, (byte)(WriteProtected(option1) ? 0 : 1), RasxodKoeff);
                     break;
                 case 0x0016:
                     NotSecurityOptionsTable = (Structures.NotSecurityOptionsTable)CONVERTS.ByteToStructura(data, NotSecurityOptionsTable);

@@ -35,5 +35,40 @@ namespace Tests
             Assert.Equal(0.1f, App.Device.CalibrationTable.Calibrovka_current_B[2]);
             App.WaitUntil(() => App.Ui(() => service.Calib_Izmerenie_toka.Items[2].SubItems[3].Text) == 0.1.ToString());
         }
+    
+        [Fact]
+        public void CorrectionCoefficientsAndFlowDependencyAreReadWrittenAndShown()
+        {
+            App.Connected();
+            App.Show(ModuleClass.ServiceForm);
+            var korrect = ModuleClass.ServiceForm_KorrectValues;
+            App.Show(korrect.KorrectKoeffReadButton);
+            App.Ui(() => korrect.KorrectKoeffReadButton.PerformClick());
+            App.WaitUntil(() => App.Ui(() => korrect.KorrectKoeffListView.Items[8].SubItems[2].Text) == App.Device.KorrectKoeff.obemnui_rasxod[0].ToString());
+
+            int since = App.Device.Requests.Count;
+            App.Ui(() => korrect.KorrectKoeffWriteButton.PerformClick());
+            App.Edit((boxes, combos, dates) => boxes[0].Text = "7");
+            Assert.StartsWith("Введенное значение '7' находиться вне диапазона", App.Message());
+            App.CancelEdit();
+            Assert.Equal(since, App.Device.Requests.Count);
+
+            App.Ui(() => korrect.KorrectKoeffWriteButton.PerformClick());
+            App.Edit((boxes, combos, dates) => { boxes[0].Text = 1.5.ToString(); boxes[8].Text = 1.2.ToString(); });
+            App.WaitUntil(() => App.Status() == "Новые корректирующие коэффициенты успешно установлены");
+            Assert.Equal(1.5f, App.Device.KorrectKoeff.temperatura[0]);
+            Assert.Equal(1.2f, App.Device.KorrectKoeff.obemnui_rasxod[0]);
+            Assert.Equal(1.2.ToString(), App.Ui(() => korrect.KorrectKoeffListView.Items[8].SubItems[2].Text));
+
+            App.Ui(() => korrect.RasxodKorrectReadButton.PerformClick());
+            App.WaitUntil(() => App.Ui(() => korrect.RasxodZavisimostChenalsKoeffListView.Items[1].SubItems[2].Text) == "Отсутствует");
+            App.Ui(() => korrect.RasxodZavisimostChenalsKoeffListView.Items[1].Selected = true);
+            App.Ui(() => korrect.RasxodKorrectWriteButton.PerformClick());
+            App.Edit((boxes, combos, dates) => { combos[0].SelectedIndex = 1; boxes[0].Text = 0.9.ToString(); });
+            App.WaitUntil(() => App.Status() == "Новые поканальные коэффициенты зависимости расхода успешно установлены");
+            Assert.Equal(1, App.Device.RasxodKoeff.zavisimost[1]);
+            Assert.Equal(0.9f, App.Device.RasxodKoeff.rasxodKoeff[1]);
+            Assert.Equal(new[] { "V1", 0.9.ToString() }, App.Ui(() => new[] { korrect.RasxodZavisimostChenalsKoeffListView.Items[1].SubItems[2].Text, korrect.RasxodZavisimostChenalsKoeffListView.Items[1].SubItems[3].Text }));
+        }
     }
 }

@@ -5,12 +5,28 @@ namespace Obtatix.Forms
 {
     public partial class ServiceForm_KorrectValues
     {
-        public void ShowKorrectKoeff()
+        /// <summary>Rows 0..7: absolute coefficients of t1..t8; rows 8..15: relative ones of V1..V8.</summary>
+        public unsafe void ShowKorrectKoeff()
         {
+            Structures.KorrectKoeff k = ModuleClass.KorrectKoeff;
+            for (int i = 0; i < 8; i++)
+            {
+                KorrectKoeffListView.Items[i].SubItems[2].Text = k.temperatura[i].ToString();
+                KorrectKoeffListView.Items[i + 8].SubItems[2].Text = k.obemnui_rasxod[i].ToString();
+            }
         }
 
-        private void KorrectKoeff_OK(object sender, EventArgs e)
+        private unsafe void KorrectKoeff_OK(object sender, EventArgs e)
         {
+            Structures.KorrectKoeff k = ModuleClass.KorrectKoeff;
+            for (int i = 0; i < 8; i++)
+            {
+                k.temperatura[i] = (float)Convert.ToDouble(global_text_box[i].Text);
+                k.obemnui_rasxod[i] = (float)Convert.ToDouble(global_text_box[i + 8].Text);
+            }
+            ModuleClass.KorrectKoeff = k;
+            byte SecrCode = ModuleClass.IsSendSecretCode ? (byte)0x19 : (byte)0x00;
+            ModuleClass.DATAMANAGER.SendData(CONVERTS.StructuraToByte(k), 121, SecrCode, 0x00, 0x00, 0x00);
         }
 
         /// <summary>
@@ -45,12 +61,25 @@ namespace Obtatix.Forms
             ModuleClass.DATAMANAGER.SendData(CONVERTS.StructuraToByte(Table), 122, SecrCode, 0x00, 0x00, 0x00);
         }
 
-        public void ShowRasxodZavisimostChenalsKoeff()
+        /// <summary>Per flow channel: the channel it depends on ("Отсутствует", V1..V8) and K.</summary>
+        public unsafe void ShowRasxodZavisimostChenalsKoeff()
         {
+            Structures.RasxodZavisimostChenalsKoeff r = ModuleClass.RasxodZavisimostChenalsKoeff;
+            for (int i = 0; i < 8; i++)
+            {
+                RasxodZavisimostChenalsKoeffListView.Items[i].SubItems[2].Text = r.zavisimost[i] == 0 ? "Отсутствует" : "V" + r.zavisimost[i];
+                RasxodZavisimostChenalsKoeffListView.Items[i].SubItems[3].Text = r.rasxodKoeff[i].ToString();
+            }
         }
 
-        private void RasxodZavisimostChenalsKoeff_Click_OK(object sender, EventArgs e)
+        private unsafe void RasxodZavisimostChenalsKoeff_Click_OK(object sender, EventArgs e)
         {
+            Structures.RasxodZavisimostChenalsKoeff r = ModuleClass.RasxodZavisimostChenalsKoeff;
+            r.zavisimost[index_Selected_RasxodZavisimostChenalsKoeffListView] = (byte)global_combo_box[0].SelectedIndex;
+            r.rasxodKoeff[index_Selected_RasxodZavisimostChenalsKoeffListView] = (float)Convert.ToDouble(global_text_box[0].Text);
+            ModuleClass.RasxodZavisimostChenalsKoeff = r;
+            byte SecrCode = ModuleClass.IsSendSecretCode ? (byte)0x19 : (byte)0x00;
+            ModuleClass.DATAMANAGER.SendData(CONVERTS.StructuraToByte(r), 124, SecrCode, 0x00, 0x00, 0x00);
         }
     }
 }
