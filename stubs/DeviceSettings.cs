@@ -25,6 +25,14 @@ namespace Stubs
             return r;
         }
 
+        public Structures.interfaceConfigTable InterfaceConfigTable = new Structures.interfaceConfigTable
+        { HardwareVersion = 12, LCD_driver = 3, LCD_TouchScreen_Config = 1, LCD_TouchScreen_Switch = 1, LCD_TouchScreen_LEFT = 200, LCD_TouchScreen_RT = 3900,
+          LCD_TouchScreen_TOP = 3800, LCD_TouchScreen_BOT = 250, LCD_TouchScreen_PRESSURE = 400, WiFi_device = 1, TypeEsp32 = 2 };
+        public Structures.MeasuringErrorTable MeasuringErrorTable = new Structures.MeasuringErrorTable
+        { ProgramLoad_datetime = new Structures.datetime { Day = 2, Month = 11, Year = 26, Hour = 9 }, ADC = 3, ADC_datetime = new Structures.datetime { Day = 20, Month = 11, Year = 26, Hour = 4, Minute = 12 }, DS1302 = 1, DS1302_datetime = new Structures.datetime { Day = 1, Month = 12, Year = 26, Hour = 22 } };
+        /// <summary>The day the clock was last corrected.</summary>
+        public DateTime CorrectedOn;
+
         bool Fits(Structures.PodSystemaYchetaTY p)
         {
             return p.CountChenals[0] > 0
@@ -62,6 +70,28 @@ namespace Stubs
                 case 124:
                     if (!WriteProtected(option1)) RasxodKoeff = (Structures.RasxodZavisimostChenalsKoeff)CONVERTS.ByteToStructura(data, RasxodKoeff);
                     Reply(command, (byte)(WriteProtected(option1) ? 0 : 1), RasxodKoeff);
+                    break;
+                case 0x0018: Reply(command, 1, InterfaceConfigTable); break;
+                case 0x0017:
+                    if (!WriteProtected(option1)) InterfaceConfigTable = (Structures.interfaceConfigTable)CONVERTS.ByteToStructura(data, InterfaceConfigTable);
+                    Reply(command, (byte)(WriteProtected(option1) ? 0 : 1), InterfaceConfigTable);
+                    break;
+                case 0x001D:
+                    if (!WriteProtected(option1)) MeasuringConfigTable = (Structures.measuringConfigTable)CONVERTS.ByteToStructura(data, MeasuringConfigTable);
+                    Reply(command, (byte)(WriteProtected(option1) ? 0 : 1), MeasuringConfigTable);
+                    break;
+                case 101: Reply(command, 1, MeasuringErrorTable); break;
+                case 102:
+                    MeasuringErrorTable = new Structures.MeasuringErrorTable { ProgramLoad_datetime = MeasuringErrorTable.ProgramLoad_datetime };
+                    Reply(command, 1, MeasuringErrorTable);
+                    break;
+                case 0x0013:
+                    var correct = (Structures.CorrectSecStruct)CONVERTS.ByteToStructura(data, new Structures.CorrectSecStruct());
+                    if (CorrectedOn == Clock.Date) { Reply(command, 0, DateTimeOf(Clock)); break; }
+                    if (Clock.Minute == 0 || Clock.Minute == 59) { Reply(command, 3, DateTimeOf(Clock)); break; }
+                    ClockOffset += TimeSpan.FromSeconds(correct.CorrSecond);
+                    CorrectedOn = Clock.Date;
+                    Reply(command, 1, DateTimeOf(Clock));
                     break;
                 case 0x0016:
                     NotSecurityOptionsTable = (Structures.NotSecurityOptionsTable)CONVERTS.ByteToStructura(data, NotSecurityOptionsTable);
