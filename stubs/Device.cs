@@ -348,7 +348,8 @@ namespace Stubs
                     SummarnueTable.date_time = DateTimeOf(Clock);
                     Reply(command, 1, SummarnueTable);
                     break;
-                case 0x000A: Reply(command, 1, Measurement()); break;
+                case 0x000A:
+                case 35: Reply(command, 1, Measurement()); break;
                 case 0x0006:
                     StatusOfArchives();
                     Reply(command, 1, StatusTable);

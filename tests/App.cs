@@ -173,7 +173,13 @@ namespace Tests
         /// <summary>A button of a form, found by its name.</summary>
         public static Button Button(Control form, string name)
         {
-            return Ui(() => All(form).OfType<Button>().First(b => b.Name == name));
+            return Part<Button>(form, name);
+        }
+
+        /// <summary>A control of a form, found by its type and name.</summary>
+        public static T Part<T>(Control form, string name) where T : Control
+        {
+            return Ui(() => All(form).OfType<T>().First(b => b.Name == name));
         }
 
         /// <summary>Closes the open editor as its Cancel button does.</summary>

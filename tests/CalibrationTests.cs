@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Obtatix;
+using Obtatix.Forms;
 using Xunit;
 
 namespace Tests
@@ -36,6 +37,63 @@ namespace Tests
             App.WaitUntil(() => App.Ui(() => service.Calib_Izmerenie_toka.Items[2].SubItems[3].Text) == 0.1.ToString());
         }
     
+        [Fact]
+        public void ManualCalibrationFitsTheChosenChannelsSoTheyReadTheReference()
+        {
+            App.Connected();
+            var service = ModuleClass.ServiceForm;
+            Structures.CalibrationTable before = App.Device.CalibrationTable;
+            App.Show(service.CalibrationChenalButton);
+            App.Ui(() => service.CalibrationChenalButton.PerformClick());
+            var wizard = App.Ui(() => ModuleClass.ManualCalibrationChenalsForm);
+            var tree = App.Part<TreeView>(wizard, "ChenalsCalibratiotionTree");
+            var prompt = App.Part<Label>(wizard, "SetValueLabel");
+            App.Ui(() =>
+            {
+                App.Part<RadioButton>(wizard, "SameChenalsRadionButton").Checked = true;
+                App.Button(wizard, "CheckedNONE").PerformClick();
+                tree.Nodes[0].Nodes[0].Checked = tree.Nodes[0].Nodes[1].Checked = tree.Nodes[1].Nodes[2].Checked = true;
+            });
+            var prompts = new System.Collections.Generic.List<string>();
+            App.Ui(() => wizard.NextButton.PerformClick());
+            while (true)
+            {
+                App.WaitUntil(() => App.Ui(() => wizard.NextButton.Enabled));
+                if (App.Ui(() => wizard.NextButton.Text) == "Закрыть") break;
+                string[] text = App.Ui(() => prompt.Text).Split('\n');
+                float value = float.Parse(text[1].Split(' ')[0]);
+                prompts.Add(text[1]);
+                if (text[0].Contains("ток")) App.Device.ReferenceCurrent[2] = value;
+                else App.Device.ReferenceResistance[0] = App.Device.ReferenceResistance[1] = value;
+                App.Ui(() => wizard.NextButton.PerformClick());
+            }
+            Assert.Equal(new[] { "50 Ом", "80 Ом", "100 Ом", "160 Ом", "500 Ом", "800 Ом", "1000 Ом", "1600 Ом", "4 мА", "20 мА" }, prompts);
+
+            Structures.CalibrationTable c = App.Device.CalibrationTable;
+            string shown = App.Part<TextBox>(wizard, "KoeffTextBox").Text;
+            Assert.Contains("t2, 50 Ом: k = " + c.Calibrovka_resistance_K_50[1] + ", b = " + c.Calibrovka_resistance_B_50[1], shown);
+            Assert.Contains("P3: k = " + c.Calibrovka_current_K[2] + ", b = " + c.Calibrovka_current_B[2], shown);
+            Assert.Equal(before.Calibrovka_resistance_K_50[2], c.Calibrovka_resistance_K_50[2]);
+            Assert.Equal(before.Calibrovka_current_B[3], c.Calibrovka_current_B[3]);
+            App.Ui(() => wizard.NextButton.PerformClick());
+            App.WaitUntil(() => App.Status() == "Новые настройки успешно установлены");
+            Structures.LoadTable restored = App.Device.LoadTable, saved = ManualCalibrationChenalsForm.SaveLoadTable;
+            Assert.Equal(saved.Ro_datchikov_temperatur[0], restored.Ro_datchikov_temperatur[0]);
+
+            App.Device.ReferenceResistance[0] = 60;
+            App.Device.ReferenceResistance[1] = 72;
+            App.Device.ReferenceCurrent[2] = 13;
+            for (byte range = 1; range <= 4; range++)
+            {
+                fixed (Structures.LoadTable* l = &App.Device.LoadTable) l->Ro_datchikov_temperatur[0] = l->Ro_datchikov_temperatur[1] = range;
+                Structures.ADSMeasurementdata m = App.Device.Measurement();
+                Assert.Equal(60, m.canals_resistance[0], 2);
+                Assert.Equal(72, m.canals_resistance[1], 2);
+                Assert.Equal(13, m.canals_current[2], 2);
+            }
+            App.Device.LoadTable = restored;
+        }
+
         [Fact]
         public void CorrectionCoefficientsAndFlowDependencyAreReadWrittenAndShown()
         {
