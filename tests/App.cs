@@ -31,7 +31,9 @@ namespace Tests
                     UiThread = new Thread(Program.Main) { IsBackground = true };
                     UiThread.SetApartmentState(ApartmentState.STA);
                     UiThread.Start();
-                    WaitUntil(() => Program.LOGINFORM != null && Program.LOGINFORM.IsHandleCreated);
+                    // Under Mono the handle exists a moment before the form knows its thread; an Invoke in
+                    // that moment would run on this thread and start the search timer where no one pumps it.
+                    WaitUntil(() => Program.LOGINFORM != null && Program.LOGINFORM.IsHandleCreated && Program.LOGINFORM.InvokeRequired);
                     WaitUntil(() => (bool)Program.LOGINFORM.Invoke((Func<bool>)(() => Program.LOGINFORM.Visible && Program.LOGINFORM.SearchButton.CanSelect)));
                 }
                 return Program.LOGINFORM;

@@ -27,10 +27,13 @@ namespace Tests
             var options = ModuleClass.OptionsForm;
             Press(options.Change_TV_but);
             App.Edit((boxes, combos, dates) => Select(combos[0], "Поверка"));
-            App.WaitUntil(() => App.Ui(() => options.Option_TV_View.Items[1].SubItems[2].Text) == "5 сек" && App.Device.LoadTable.time_integrirov == 5);
+            // The editor fills the view and the device takes the table before its reply comes: wait
+            // for the reply, which sets the status and enables the buttons again.
+            App.WaitUntil(() => App.Ui(() => options.Change_TV_but.Enabled) && App.Status() == "Новые настройки успешно установлены");
+            Assert.Equal("5 сек", App.Ui(() => options.Option_TV_View.Items[1].SubItems[2].Text));
+            Assert.Equal(5, App.Device.LoadTable.time_integrirov);
             Assert.Equal(2, App.Device.LoadTable.work_function);
             Assert.Equal("Поверка", App.Ui(() => options.Option_TV_View.Items[0].SubItems[2].Text));
-            Assert.Equal("Новые настройки успешно установлены", App.Status());
         }
 
         [Fact]
