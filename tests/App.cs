@@ -34,6 +34,13 @@ namespace Tests
                     // Under Mono the handle exists a moment before the form knows its thread; an Invoke in
                     // that moment would run on this thread and start the search timer where no one pumps it.
                     WaitUntil(() => Program.LOGINFORM != null && Program.LOGINFORM.IsHandleCreated && Program.LOGINFORM.InvokeRequired);
+                    // The runner ends by unloading this domain, which aborts the UI thread wherever it
+                    // is, even mid-paint, and can hang the finalizers: end its message loop first.
+                    AppDomain.CurrentDomain.DomainUnload += (sender, e) =>
+                    {
+                        Program.LOGINFORM.BeginInvoke((Action)Application.Exit);
+                        UiThread.Join(10000);
+                    };
                     WaitUntil(() => (bool)Program.LOGINFORM.Invoke((Func<bool>)(() => Program.LOGINFORM.Visible && Program.LOGINFORM.SearchButton.CanSelect)));
                 }
                 return Program.LOGINFORM;
