@@ -62,6 +62,17 @@ namespace Tests
             var read = new Obtatix.Modules.CSV().ImportFromCSV(path, true);
             Assert.Equal(saved.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName), read.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
             Assert.Equal(saved.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)), read.Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            // The import leaves the file closed.
+            using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+
+            // A named table's title line is not taken for the header; an empty file is an empty table.
+            saved.TableName = "Архив";
+            Assert.True(new Obtatix.Modules.CSV().ExportToCSV(path, saved));
+            read = new Obtatix.Modules.CSV().ImportFromCSV(path, true);
+            Assert.Equal(saved.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName), read.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(saved.Rows.Count, read.Rows.Count);
+            File.WriteAllText(path, "");
+            Assert.Empty(new Obtatix.Modules.CSV().ImportFromCSV(path, true).Columns);
 
             Read(new DateTime(2021, 1, 1), new DateTime(2021, 2, 1));
             Assert.Empty(Magazin.ChasovueArxiv);

@@ -63,7 +63,9 @@ namespace Tests
         public void MicrocontrollerFirmwareAndBootLoaderFromHexAreConvertedSentAndInstalled()
         {
             App.Connected();
-            string hex = Temp("main.hex");
+            // An upper-case extension, which the dialog's filter shows too, still gives main.bin.
+            string hex = Temp("main.HEX");
+            File.Delete(Temp("main.bin"));
             File.WriteAllLines(hex, new[]
             {
                 Record(0x0000, 4, 0x00, 0x00),
@@ -77,6 +79,7 @@ namespace Tests
             App.ChooseFile(hex);
             App.WaitUntil(() => App.RequestsSince(since).Any(r => r.Item1 == 0x0002) && App.Status() == "Настройки загружены");
             Assert.Equal("MK", App.Device.Installed);
+            Assert.StartsWith(":", File.ReadAllText(hex));
             byte[] bin = File.ReadAllBytes(Temp("main.bin"));
             Assert.Equal(bin, App.Device.ReceivedFile);
             Assert.Equal(2 * 388, bin.Length);

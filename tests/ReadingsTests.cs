@@ -113,6 +113,34 @@ namespace Tests
             Assert.Equal(2000.5.ToString(), App.Rows(korrect.SummView).First(r => r[0] == "V1")[1]);
             App.Ui(() => Pokaz.PodSystemComboBox.SelectedIndex = 0);
             Assert.Equal(2000.5.ToString(), App.Rows(Pokaz.SummView).First(r => r[0] == "V1")[1]);
+
+            // The date field takes the date row's value when a current value's code comes before it.
+            byte[] config = App.Ui(() => Pokaz.PodSystemsList[0].config);
+            Action swap = () => { byte c = config[0]; config[0] = config[3]; config[3] = c; korrect.PodSystemComboBox.SelectedIndex = 1; korrect.PodSystemComboBox.SelectedIndex = 0; };
+            App.Ui(swap);
+            try
+            {
+                string shown = App.Rows(korrect.SummView).First(r => r[0] == "Показания на")[1];
+                App.Ui(() => ModuleClass.MAINFORM.SetStatus(""));
+                App.Ui(() => korrect.SetValuesButton.PerformClick());
+                App.Edit((boxes, combos, dates) => { });
+                App.WaitUntil(() => App.Status() == "Новые накопленные значения успешно установлены");
+                Structures.datetime d = App.Device.SummarnueTable.date_time;
+                Assert.Equal(shown.Substring(0, 13), new DateTime(2000 + d.Year, d.Month, d.Day, d.Hour, 0, 0).ToString("dd.MM.yyyy HH"));
+            }
+            finally
+            {
+                App.Ui(swap);
+            }
+
+            // Before the values are read the date is not valid ("---"), and the editor still opens.
+            App.Ui(() => { Structures.SummarnueTable t = ModuleClass.SummarnueTable; t.date_time = new Structures.datetime(); ModuleClass.SummarnueTable = t; korrect.PodSystemComboBox.SelectedIndex = 1; korrect.PodSystemComboBox.SelectedIndex = 0; });
+            Assert.Equal("---", App.Rows(korrect.SummView).First(r => r[0] == "Показания на")[1]);
+            App.Ui(() => korrect.SetValuesButton.PerformClick());
+            Assert.NotNull(App.Ui(() => ModuleClass.EditDataFrom));
+            App.CancelEdit();
+            App.Ui(() => Pokaz.ReadValuesButton_Click(null, null));
+            App.WaitUntil(() => App.Ui(() => Pokaz.ReadValuesButton.Enabled));
         }
     }
 }

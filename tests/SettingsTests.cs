@@ -106,6 +106,14 @@ namespace Tests
             App.WaitUntil(() => App.Device.LoadTable.rasxod_Bimpulsa[0] == 25 && App.Ui(() => sensors.Edit_datch_rasxoda_but.Enabled));
             Assert.Equal("25", App.Ui(() => sensors.Datch_Rasxoda_View.Items[0].SubItems[6].Text));
 
+            // While one sensor dialog is open, the tokr row's dialog does not replace it.
+            App.Ui(() => sensors.Datch_Davleniya_View.Items[2].Selected = true);
+            Press(sensors.Edit_datch_davleniya_but);
+            var open = App.Ui(() => ModuleClass.EditDataFrom);
+            App.Ui(() => { sensors.Datch_Temperatyra_View.Items[8].Selected = true; sensors.Edit_datch_temper_but.PerformClick(); });
+            Assert.Same(open, App.Ui(() => ModuleClass.EditDataFrom));
+            App.CancelEdit();
+
             App.Ui(() => sensors.Datch_Temperatyra_View.Items[8].Selected = true);
             Press(sensors.Edit_datch_temper_but);
             App.Edit((boxes, combos, dates) => { Select(combos[0], "Подключен"); Select(combos[1], "Медный"); Select(combos[2], "100"); boxes[0].Text = "-30"; boxes[1].Text = "60"; });
@@ -139,6 +147,16 @@ namespace Tests
             App.WaitUntil(() => App.Status() == "Настройки загружены" && App.Ui(() => algoritms.PodSystemsView.Items[1].Text) == "ГВС-2");
             Assert.Equal("3", App.Ui(() => algoritms.PodSystemsView.Items[1].SubItems[5].Text));
             Assert.Contains("ГВС-2", App.Ui(() => ModuleClass.PokazaniyaForm.PodSystemComboBox.Items.Cast<string>().ToArray()));
+
+            // A name longer in UTF-8 than its field loses whole characters; the fields after it stay.
+            byte[] before = new Converts().StructuraToByte(App.Device.PodSystems[1]);
+            App.Ui(() => algoritms.PodSystemsView.Items[1].Selected = true);
+            Press(algoritms.ChangePodSystemButton);
+            App.Edit((boxes, combos, dates) => boxes[0].Text = "Горячее водоснабж");
+            App.WaitUntil(() => App.Status() == "Настройки загружены" && App.Ui(() => algoritms.PodSystemsView.Items[1].Text) != "ГВС-2");
+            byte[] after = new Converts().StructuraToByte(App.Device.PodSystems[1]);
+            Assert.Equal(System.Text.Encoding.UTF8.GetBytes("Горячее в\0"), after.Take(Structures.NamePodSystem_Len));
+            Assert.Equal(before.Skip(Structures.NamePodSystem_Len), after.Skip(Structures.NamePodSystem_Len));
 
             Press(algoritms.AddPodSystemButton);
             App.Edit((boxes, combos, dates) => { boxes[0].Text = "Вентиляция"; boxes[1].Text = "3"; });

@@ -80,6 +80,38 @@ namespace Tests
             Assert.Equal(0, protocol.ReceiveData(new byte[] { 0x00 }, 1));
             System.Threading.Thread.Sleep(200);
             Assert.Single(got);
+
+            // A bad frame, a good one and the start of a third in one read: the good one is
+            // delivered at once and the third when its rest arrives.
+            byte[] second = protocol.MakeSendData(new byte[] { 9 }, 0x0103, 0, 0, 0, 1);
+            byte[] third = protocol.MakeSendData(new byte[] { 10, 11 }, 0x0104, 0, 0, 0, 2);
+            byte[] read = frame.Concat(second).Concat(third.Take(4)).ToArray();
+            Assert.Equal(2, protocol.ReceiveData(read, read.Length));
+            rest = third.Skip(4).ToArray();
+            Assert.Equal(1, protocol.ReceiveData(rest, rest.Length));
+            Assert.Equal(new ushort[] { 0x0102, 0x0103, 0x0104 }, got.Select(g => g.Item1));
+        }
+
+        [Fact]
+        public void AWriteTheDeviceRefusesIsShown()
+        {
+            App.Connected();
+            var rx = App.Device.Services[0].Characteristics.First(c => c.CharacteristicProperties == Windows.Devices.Bluetooth.GenericAttributeProfile.GattCharacteristicProperties.Write);
+            Button read = Obtatix.ModuleClass.PokazaniyaForm.ReadValuesButton;
+            App.Show(read);
+            App.WaitUntil(() => App.Ui(() => read.Enabled));
+            rx.CharacteristicProperties = Windows.Devices.Bluetooth.GenericAttributeProfile.GattCharacteristicProperties.None;
+            try
+            {
+                App.Click(read);
+                Assert.Equal("Bluetooth. Ошибка передачи данных: Устройство не приняло данные", App.Message());
+            }
+            finally
+            {
+                rx.CharacteristicProperties = Windows.Devices.Bluetooth.GenericAttributeProfile.GattCharacteristicProperties.Write;
+            }
+            App.Ui(() => Obtatix.ModuleClass.PokazaniyaForm.ReadValuesButton_Click(null, null));
+            App.WaitUntil(() => App.Ui(() => read.Enabled));
         }
 
         [Fact]

@@ -39,6 +39,7 @@ namespace BelroRix
         System.Windows.Forms.Timer TimerForUpdateBLEDevices = new System.Windows.Forms.Timer();
         private void TimerForUpdateBLEDevices_Tick(object sender, EventArgs e)
         {
+            lock (ListBLEDevices)
             for (int i = 0; i < ListBLEDevices.Count; i++)
             {
                 bool Finding = false;
@@ -60,7 +61,8 @@ namespace BelroRix
         public void BluetoothSearch()
         {
             Program.LOGINFORM.BluetoothView.Items.Clear();
-            ListBLEDevices.Clear();
+            if (Watcher != null) Watcher.Stop();
+            lock (ListBLEDevices) ListBLEDevices.Clear();
             Watcher = new BluetoothLEAdvertisementWatcher() { ScanningMode = BluetoothLEScanningMode.Active };
             Watcher.Received += Watcher_Received;
 
@@ -79,6 +81,7 @@ namespace BelroRix
             BluetoothLEAdvertisementWatcher sender,
             BluetoothLEAdvertisementReceivedEventArgs args)
         {
+            lock (ListBLEDevices)
             if (args.Advertisement.LocalName != "")
             {
                 bool Finding = false;
@@ -199,6 +202,7 @@ namespace BelroRix
                         Writer.WriteBytes(Str);
                         if (await СharacteristicsForWrite.WriteValueAsync(Writer.DetachBuffer()) != GattCommunicationStatus.Success)
                         {
+                            throw new Exception("Устройство не приняло данные");
                         }
                     }
                     else
@@ -212,13 +216,15 @@ namespace BelroRix
 
                         if (await СharacteristicsForWrite.WriteValueAsync(Writer.DetachBuffer()) != GattCommunicationStatus.Success)
                         {
+                            throw new Exception("Устройство не приняло данные");
                         }
                     }
                 }
             }
             catch (Exception exc)
             {
-                throw new Exception("Bluetooth send Error", exc);
+                // An async void method has no caller to take an exception, so the failure is shown here.
+                MessageBox.Show("Bluetooth. Ошибка передачи данных: " + exc.Message);
             }
         }
 

@@ -19,7 +19,7 @@ namespace BelroRix
             //выделяем неуправляемый участок памяти
             IntPtr buff = Marshal.AllocHGlobal(size);
             //копируем данные в неуправляемый блок
-            Marshal.StructureToPtr(structura, buff, true);
+            Marshal.StructureToPtr(structura, buff, false);
             //копируем данные из неуправляемого блока в данные файла, т.е. в data
             Marshal.Copy(buff, data, 0, size);
             //очищаем неуправляемый блок
@@ -143,7 +143,7 @@ namespace BelroRix
         public string GetStringFromBytes(byte[] buffer,int Start, int Len)
         {
             string strData = "";
-            for (int i = Start; i < Len; i++)
+            for (int i = Start; i < Start + Len; i++)
             {
                 strData = strData + (unchecked((char)buffer[i]));
             }
@@ -165,7 +165,8 @@ namespace BelroRix
             {
                 str[i] = buffer[i];
             }
-            string strData = decoder.GetString(str);
+            // The writer pads the field with zero bytes; they are not part of the text.
+            string strData = decoder.GetString(str).TrimEnd('\0');
             return strData;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO.Ports;
+using System.Linq;
 
 using System.Runtime.InteropServices;
 using System.ComponentModel.Design;
@@ -104,11 +105,14 @@ namespace BelroRix
        
         /// <summary>
         /// Byte-by-byte state machine: DataMemoryCount is the position within the current frame and
-        /// persists between calls, so a frame may arrive split across reads.
+        /// persists between calls, so a frame may arrive split across reads. The loop stops at a
+        /// frame's end byte; the bytes after it are assembled by a further call once that frame is
+        /// delivered.
         /// </summary>
         public int ReceiveData(byte[] DataReadArray, int DataReadArray_Len)
         {
-            for (int i = 0; i < DataReadArray_Len; i++)
+            int i;
+            for (i = 0; i < DataReadArray_Len && DataMemory.End != 0xEE; i++)
             {
                 // Сборка пакета по количеству
                 switch (DataMemoryCount)
@@ -221,10 +225,11 @@ namespace BelroRix
                     // Делегат                     
                     Program.LOGINFORM.Invoke(DataRECEIVE, DataMemory.Command, DataMemory.Option1, DataMemory.Option2, DataMemory.Option3, DataMemory.Option4, DataMemory.Data);
                     // Return codes: 0 frame incomplete, 1 frame delivered, 2 checksum mismatch.
-                    return 1;   // 1 - получили весь пакет даных. 
+                    return ReceiveData(DataReadArray.Skip(i).ToArray(), DataReadArray_Len - i) == 2 ? 2 : 1;   // 1 - получили весь пакет даных. 
                 }
                 else
                 {
+                    ReceiveData(DataReadArray.Skip(i).ToArray(), DataReadArray_Len - i);
                     return 2;   // CRС Не верный.
                 }
             }

@@ -14,7 +14,7 @@ namespace Obtatix
             int Size = Marshal.SizeOf(structura);
             byte[] ArrOut = new byte[Size];
             IntPtr Mem = Marshal.AllocHGlobal(Size);
-            Marshal.StructureToPtr(structura, Mem, true);
+            Marshal.StructureToPtr(structura, Mem, false);
             Marshal.Copy(Mem, ArrOut, 0, Size);
             Marshal.FreeHGlobal(Mem);
 
@@ -148,7 +148,7 @@ namespace Obtatix
         public string GetStringFromBytes(byte[] buffer, int Start, int Len) {
             string st = "";
 
-            for (int i = Start; i < Len; i++)
+            for (int i = Start; i < Start + Len; i++)
             {
                 st = st + ((char)buffer[i]).ToString();
             }
@@ -160,7 +160,7 @@ namespace Obtatix
 
             int i = 0;
 
-            for (i = 0; i < str.Length; i++)
+            for (i = 0; i < str.Length && i < MaxLenData; i++)
                 data[i] = (SByte)str[i];
             
             for (; i < MaxLenData; i++)
@@ -178,17 +178,20 @@ namespace Obtatix
                 buf[i] = (byte)buffer[i];
             }
 
-            Out = Utf8.GetString(buf);
+            // The writer pads the field with zero bytes; they are not part of the text.
+            Out = Utf8.GetString(buf).TrimEnd('\0');
             return Out;
         }
 
         public unsafe void GetUniFixedBytesFromString(string str, byte* data, int StartDataIndex, int MaxLenData)
         {
             UTF8Encoding Utf8 = new UTF8Encoding();
+            // A text longer than the field loses whole characters from its end.
+            while (Utf8.GetByteCount(str) > MaxLenData) str = str.Remove(str.Length - 1);
             byte[] buffer = Utf8.GetBytes(str);
             int i = 0;
 
-            for (i = 0; i < buffer.Length; i++)
+            for (i = 0; i < buffer.Length && i < MaxLenData; i++)
                 data[i + StartDataIndex] = buffer[i];
 
             for (; i < MaxLenData; i++)

@@ -524,6 +524,12 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivPokazaniyaTable = (Structures.PokazaniyaTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivPokazaniyaTable);
                         Structures.PokazaniyaTable table = ModuleClass.ReadArxivPokazaniyaTable;
+                        // As in the hourly archive, a month of 0 or above 12 stops the read.
+                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
+                        {
+                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
+                            return;
+                        }
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {
@@ -548,6 +554,12 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivPokazaniyaTable = (Structures.PokazaniyaTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivPokazaniyaTable);
                         Structures.PokazaniyaTable table = ModuleClass.ReadArxivPokazaniyaTable;
+                        // As in the hourly archive, a month of 0 or above 12 stops the read.
+                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
+                        {
+                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
+                            return;
+                        }
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {
@@ -572,6 +584,12 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivSummarnueTable = (Structures.SummarnueTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivSummarnueTable);
                         Structures.SummarnueTable table = ModuleClass.ReadArxivSummarnueTable;
+                        // As in the hourly archive, a month of 0 or above 12 stops the read.
+                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
+                        {
+                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
+                            return;
+                        }
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {
@@ -596,6 +614,12 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivSummarnueTable = (Structures.SummarnueTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivSummarnueTable);
                         Structures.SummarnueTable table = ModuleClass.ReadArxivSummarnueTable;
+                        // As in the hourly archive, a month of 0 or above 12 stops the read.
+                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
+                        {
+                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
+                            return;
+                        }
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {

@@ -20,7 +20,7 @@ namespace Obtatix
         public byte[] OpenPitchFile(int len)
         {
             byte[] Data;
-            using (FileStream F = File.Open(LoadFilePathName, FileMode.Open))
+            using (FileStream F = File.OpenRead(LoadFilePathName))
             {
                 F.Position = LoadOffsetFile;
 
@@ -82,7 +82,7 @@ namespace Obtatix
 
             try
             {
-                using (FileStream originalFile = File.Open(OriginalPathFileName, FileMode.Open))
+                using (FileStream originalFile = File.OpenRead(OriginalPathFileName))
                 {
                     using (FileStream compressedFile = File.Create(ZipPathFileName))
                     {

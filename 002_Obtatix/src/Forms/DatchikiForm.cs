@@ -662,6 +662,8 @@ namespace Obtatix.Forms
     /// </summary>
     public void Edit_Datchik_okr_sredu(ListView List_View, object sender, EventArgs e)
     {
+      // Only one edit dialog may exist at a time, as in the other sensor dialogs.
+      if (ModuleClass.EditDataFrom != null) return;
       Structures.LoadTable loadTable = ModuleClass.LoadTable;
       string[] strArray = new string[4];
       ModuleClass.EditDataFrom = new EditDataFrom();

@@ -474,6 +474,7 @@ namespace Obtatix.Forms
             // collected points.
             StateOfCalibration = 0;
             StartButton.Enabled = false;
+            NextButton.Text = "Далее";
         }
 
         /// <summary>

@@ -244,7 +244,7 @@ namespace Obtatix.Forms
                 string filename = openFileDialog1.FileName;
                 // The converted image is written beside the source, for example fw.hex becomes
                 // fw.bin.
-                string binfilename = filename.Replace(".hex", ".bin");
+                string binfilename = System.IO.Path.ChangeExtension(filename, ".bin");
                 // The type number passed to the converter, 3, is the same as the LoadTypeFile set
                 // below.
                 if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 3)) return;
@@ -271,7 +271,7 @@ namespace Obtatix.Forms
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 string filename = openFileDialog1.FileName;
-                string binfilename = filename.Replace(".hex", ".bin");
+                string binfilename = System.IO.Path.ChangeExtension(filename, ".bin");
                 // The bootloader path uses type 2 both for the conversion and for LoadTypeFile.
                 if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 2)) return;
 
@@ -434,9 +434,12 @@ namespace Obtatix.Forms
             }
             else
             {
-                // A month of 0 or above 12, or a day of 0, would make the DateTime constructor
-                // throw. Such records are listed as "ERROR".
-                if ((pok.date_time.Month == 0 || pok.date_time.Month > 12) || pok.date_time.Day == 0)
+                // A month of 0 or above 12, a day of 0 or past the month's end, or an hour, minute
+                // or second out of range would make the DateTime constructor throw. Such records
+                // are listed as "ERROR".
+                if ((pok.date_time.Month == 0 || pok.date_time.Month > 12) || pok.date_time.Day == 0
+                    || pok.date_time.Day > DateTime.DaysInMonth(2000 + pok.date_time.Year, pok.date_time.Month)
+                    || pok.date_time.Hour > 23 || pok.date_time.Minute > 59 || pok.date_time.Second > 59)
                 {
                     Magazin_CheckList.Items[Magazin_CheckList.Items.Count - 1].SubItems.Add("ERROR");
                 }

@@ -138,7 +138,10 @@ namespace Obtatix.Forms
                 {
                     case 0xA0:
                         DateTimePicker MyDateTimePicker = new DateTimePicker();
-                        MyDateTimePicker.Value = Convert.ToDateTime(SummView.Items[cnt].SubItems[2].Text);
+                        // A date that is not valid ("---") leaves the picker at the current time.
+                        DateTime Date;
+                        if (DateTime.TryParse(SummView.Items[items_counter].SubItems[2].Text, out Date))
+                            MyDateTimePicker.Value = Date;
                         MyDateTimePicker.Format = DateTimePickerFormat.Custom;
                         // The format shows hours only, so minutes and seconds cannot be set here.
                         MyDateTimePicker.CustomFormat = "dd.MM.yyyy HH";

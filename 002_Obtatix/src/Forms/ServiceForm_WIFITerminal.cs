@@ -184,7 +184,7 @@ namespace Obtatix.Forms
             {
                 // LogData is read as a ring buffer whose oldest byte sits at LogStart. For 8 bytes
                 // and LogStart 3, bytes 3..7 are appended, then 0..2.
-                Terminal_text.Text += CONVERTS.GetStringFromBytes(LogData, LogStart, LogData.Length);
+                Terminal_text.Text += CONVERTS.GetStringFromBytes(LogData, LogStart, LogData.Length - LogStart);
                 Terminal_text.Text += CONVERTS.GetStringFromBytes(LogData, 0, LogStart);
                 
                 // Move the caret to the end so the newest log text stays in view.

@@ -231,7 +231,7 @@ namespace Obtatix.Forms
             // An empty buffer appends nothing and leaves the scroll position alone.
             if (LogData.Length != 0)
             {
-                Terminal_text.Text += CONVERTS.GetStringFromBytes(LogData, LogStart, LogData.Length);
+                Terminal_text.Text += CONVERTS.GetStringFromBytes(LogData, LogStart, LogData.Length - LogStart);
                 Terminal_text.Text += CONVERTS.GetStringFromBytes(LogData, 0, LogStart);
                 // Moving the caret to the end and scrolling keeps the newest log text in view.
                 Terminal_text.SelectionStart = Terminal_text.Text.Length;
