@@ -191,7 +191,7 @@ namespace Obtatix
             byte[] buffer = Utf8.GetBytes(str);
             int i = 0;
 
-            for (i = 0; i < buffer.Length && i < MaxLenData; i++)
+            for (i = 0; i < buffer.Length; i++)
                 data[i + StartDataIndex] = buffer[i];
 
             for (; i < MaxLenData; i++)

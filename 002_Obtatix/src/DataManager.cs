@@ -482,14 +482,9 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivPokazaniyaTable = (Structures.PokazaniyaTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivPokazaniyaTable);
                         Structures.PokazaniyaTable table = ModuleClass.ReadArxivPokazaniyaTable;
-                        // A month of 0 or above 12 would make the DateTime constructor throw. The
-                        // record is rejected and the archive read stops here without re-enabling
-                        // the buttons.
-                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
-                        {
-                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
-                            return;
-                        }
+                        // The record is rejected and the archive read stops here without
+                        // re-enabling the buttons.
+                        if (BadArxivMonth(table.date_time)) return;
                         // Archive dates carry a two-digit year and whole hours. For example, a
                         // year of 24, month 3, day 5 and hour 14 become 2024-03-05 14:00:00.
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
@@ -524,12 +519,7 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivPokazaniyaTable = (Structures.PokazaniyaTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivPokazaniyaTable);
                         Structures.PokazaniyaTable table = ModuleClass.ReadArxivPokazaniyaTable;
-                        // As in the hourly archive, a month of 0 or above 12 stops the read.
-                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
-                        {
-                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
-                            return;
-                        }
+                        if (BadArxivMonth(table.date_time)) return;
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {
@@ -554,12 +544,7 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivPokazaniyaTable = (Structures.PokazaniyaTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivPokazaniyaTable);
                         Structures.PokazaniyaTable table = ModuleClass.ReadArxivPokazaniyaTable;
-                        // As in the hourly archive, a month of 0 or above 12 stops the read.
-                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
-                        {
-                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
-                            return;
-                        }
+                        if (BadArxivMonth(table.date_time)) return;
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {
@@ -584,12 +569,7 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivSummarnueTable = (Structures.SummarnueTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivSummarnueTable);
                         Structures.SummarnueTable table = ModuleClass.ReadArxivSummarnueTable;
-                        // As in the hourly archive, a month of 0 or above 12 stops the read.
-                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
-                        {
-                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
-                            return;
-                        }
+                        if (BadArxivMonth(table.date_time)) return;
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {
@@ -614,12 +594,7 @@ namespace Obtatix
                     {
                         ModuleClass.ReadArxivSummarnueTable = (Structures.SummarnueTable)CONVERTS.ByteToStructura(DataReceive, ModuleClass.ReadArxivSummarnueTable);
                         Structures.SummarnueTable table = ModuleClass.ReadArxivSummarnueTable;
-                        // As in the hourly archive, a month of 0 or above 12 stops the read.
-                        if (table.date_time.Month == 0 || table.date_time.Month > 12)
-                        {
-                            MessageBox.Show("Ошибка в базе данных. Данные не корректны");
-                            return;
-                        }
+                        if (BadArxivMonth(table.date_time)) return;
                         DateTime table_datetime = new DateTime(table.date_time.Year + 2000, table.date_time.Month, table.date_time.Day, table.date_time.Hour, 0, 0);
                         if (table_datetime <= ModuleClass.MagazinForm.ArxivEndDateTimePicker.Value)
                         {
@@ -1043,6 +1018,20 @@ namespace Obtatix
             }
         }
         //*******************************************************************
+
+        /// <summary>
+        /// A month of 0 or above 12 would make the DateTime constructor throw: such an archive record
+        /// is reported and true is returned, so the caller stops the read.
+        /// </summary>
+        bool BadArxivMonth(Structures.datetime date_time)
+        {
+            if (date_time.Month == 0 || date_time.Month > 12)
+            {
+                MessageBox.Show("Ошибка в базе данных. Данные не корректны");
+                return true;
+            }
+            return false;
+        }
 
         public void SendData(byte[] Data, ushort Command, byte Option1, byte Option2, byte Option3, byte Option4)
         {
