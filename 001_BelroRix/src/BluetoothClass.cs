@@ -19,8 +19,8 @@ namespace BelroRix
             public UInt64 Adress;
             public int RSSI;
         }
-        static GattCharacteristic СharacteristicsForRead;
-        static GattCharacteristic СharacteristicsForWrite;
+        static GattCharacteristic CharacteristicsForRead;
+        static GattCharacteristic CharacteristicsForWrite;
         static BluetoothLEDevice bluetoothLeDevice;
         static GattDeviceServicesResult result;
 
@@ -136,9 +136,9 @@ namespace BelroRix
                                     if (properties.HasFlag(GattCharacteristicProperties.Indicate))
                                     {
                                         CheckRead = true;
-                                        СharacteristicsForRead = characteristic;
-                                        СharacteristicsForRead.ValueChanged += Characteristic_ValueChanged;
-                                        var x = await characteristic.WriteClientCharacteristicConfigurationDescriptorWithResultAsync(GattClientCharacteristicConfigurationDescriptorValue.Indicate);
+                                        CharacteristicsForRead = characteristic;
+                                        CharacteristicsForRead.ValueChanged += Characteristic_ValueChanged;
+                                        await characteristic.WriteClientCharacteristicConfigurationDescriptorWithResultAsync(GattClientCharacteristicConfigurationDescriptorValue.Indicate);
                                     }
                                 }
 
@@ -148,7 +148,7 @@ namespace BelroRix
                                     if (properties.HasFlag(GattCharacteristicProperties.Write))
                                     {
                                         CheckWrite = true;
-                                        СharacteristicsForWrite = characteristic;
+                                        CharacteristicsForWrite = characteristic;
                                     }
                                 }
 
@@ -200,7 +200,7 @@ namespace BelroRix
                         TotalPos += 250;
                         Writer = new DataWriter();
                         Writer.WriteBytes(Str);
-                        if (await СharacteristicsForWrite.WriteValueAsync(Writer.DetachBuffer()) != GattCommunicationStatus.Success)
+                        if (await CharacteristicsForWrite.WriteValueAsync(Writer.DetachBuffer()) != GattCommunicationStatus.Success)
                         {
                             throw new Exception("Устройство не приняло данные");
                         }
@@ -214,7 +214,7 @@ namespace BelroRix
                         Writer = new DataWriter();
                         Writer.WriteBytes(Str2);
 
-                        if (await СharacteristicsForWrite.WriteValueAsync(Writer.DetachBuffer()) != GattCommunicationStatus.Success)
+                        if (await CharacteristicsForWrite.WriteValueAsync(Writer.DetachBuffer()) != GattCommunicationStatus.Success)
                         {
                             throw new Exception("Устройство не приняло данные");
                         }

@@ -35,7 +35,7 @@ namespace BelroRix
             IntPtr pfile_data_local = h.AddrOfPinnedObject();
             int size = Math.Min(data.Length, Marshal.SizeOf(structura));
             for (int i = 0; i < size; i++)
-                ((byte*)(void*)pfile_data_local)[i] = data[i]; // переписываем данные в локальную копию
+                ((byte*)pfile_data_local)[i] = data[i]; // переписываем данные в локальную копию
             // освобождаем память
             h.Free();
             return structura;

@@ -1,14 +1,8 @@
 using System;
-using System.IO.Ports;
 using System.Linq;
 
 using System.Runtime.InteropServices;
-using System.ComponentModel.Design;
-using System.Security.Cryptography.X509Certificates;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.ConstrainedExecution;
 using System.Windows.Forms;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
 
 namespace BelroRix
 {
@@ -126,7 +120,7 @@ namespace BelroRix
                         }
                         break;
                     case 1:
-                        DataMemory.DataLen = (UInt16)DataReadArray[i];
+                        DataMemory.DataLen = DataReadArray[i];
                         DataMemoryCount++;
                         break;
                     case 2:
@@ -138,7 +132,7 @@ namespace BelroRix
                         DataMemoryCount++;
                         break;
                     case 3:
-                        DataMemory.Command = (UInt16)DataReadArray[i];
+                        DataMemory.Command = DataReadArray[i];
                         DataMemoryCount++;
                         break;
                     case 4:
