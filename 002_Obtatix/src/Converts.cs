@@ -24,7 +24,7 @@ namespace Obtatix
         public unsafe Object ByteToStructura(Byte[] data, Object structura)
         {
             GCHandle MyHandle = GCHandle.Alloc(structura, GCHandleType.Pinned);
-            byte* ptr = (byte*)(void*)MyHandle.AddrOfPinnedObject();
+            byte* ptr = (byte*)MyHandle.AddrOfPinnedObject();
 
             for (int i = 0; i < data.Length; i++)
             {
@@ -119,7 +119,7 @@ namespace Obtatix
 
             for (int i = 0; i < bufferMAXLen; i++)
             {
-                if ((!((buffer[i] != 0x0D) && (buffer[i] != 0x00))) | (buffer[i] == 0x00))
+                if ((buffer[i] == 0x0D) || (buffer[i] == 0x00))
                 {
                     AllRight = true;
                     break;
@@ -171,16 +171,14 @@ namespace Obtatix
         {
             UTF8Encoding Utf8 = new UTF8Encoding();
             byte[] buf = new byte[bufferMAXLen];
-            string Out;
 
             for (int i = 0; i < bufferMAXLen; i++)
             {
-                buf[i] = (byte)buffer[i];
+                buf[i] = buffer[i];
             }
 
             // The writer pads the field with zero bytes; they are not part of the text.
-            Out = Utf8.GetString(buf).TrimEnd('\0');
-            return Out;
+            return Utf8.GetString(buf).TrimEnd('\0');
         }
 
         public unsafe void GetUniFixedBytesFromString(string str, byte* data, int StartDataIndex, int MaxLenData)

@@ -102,7 +102,7 @@ namespace Obtatix
                         // Option1 is the index of the subsystem just returned. The counter below
                         // becomes the index of the next request, so subsystems are read in order
                         // 0, 1, 2… until the count in LoadTable is reached.
-                        int k = (int)Option1;
+                        int k = Option1;
                         ModuleClass.PodSystemaYchetaTY[k] = (Structures.PodSystemaYchetaTY)CONVERTS.ByteToStructura(DataReceive, ModuleClass.PodSystemaYchetaTY[k]);
                         ModuleClass.AlgoritmsForm.AlgoritmsCountLoadedSystemTY = ModuleClass.AlgoritmsForm.AlgoritmsCountLoadedSystemTY + 1;
                         if (ModuleClass.LoadTable.CountPodSystemsYchetaTY != ModuleClass.AlgoritmsForm.AlgoritmsCountLoadedSystemTY)
@@ -641,7 +641,7 @@ namespace Obtatix
                             // LoadSizeFile. For example, 2000 bytes go as 896 + 896 + 208, and the
                             // offset goes 896 → 1792 → 2000.
                             DataReceive = ModuleClass.STORAGEFiles.OpenPitchFile(896);
-                            ModuleClass.STORAGEFiles.LoadOffsetFile += (uint)DataReceive.Length;
+                            ModuleClass.STORAGEFiles.LoadOffsetFile += DataReceive.Length;
                             SendData(DataReceive, 0x0047, 0x00, 0x00, 0x00, 0x00);  //=> SendPitchFileAndSaveWrite
                         }
                     }
@@ -658,7 +658,7 @@ namespace Obtatix
                         if (ModuleClass.STORAGEFiles.LoadOffsetFile != ModuleClass.STORAGEFiles.LoadSizeFile)
                         {
                             DataReceive = ModuleClass.STORAGEFiles.OpenPitchFile(896);
-                            ModuleClass.STORAGEFiles.LoadOffsetFile += (uint)DataReceive.Length;
+                            ModuleClass.STORAGEFiles.LoadOffsetFile += DataReceive.Length;
                             SendData(DataReceive, 0x0047, 0x00, 0x00, 0x00, 0x00);  //=> SendPitchFileAndSaveWrite
                         }
                         else
@@ -704,7 +704,7 @@ namespace Obtatix
                     else
                     {
                         DataReceive = ModuleClass.STORAGEFiles.OpenPitchFile(896);
-                        ModuleClass.STORAGEFiles.LoadOffsetFile += (uint)DataReceive.Length;
+                        ModuleClass.STORAGEFiles.LoadOffsetFile += DataReceive.Length;
                         SendData(DataReceive, 0x0051, 0x00, 0x00, 0x00, 0x00);  //=> SendPitchFileAndSaveWrite
                     }
                     break;
@@ -717,7 +717,7 @@ namespace Obtatix
                         if (ModuleClass.STORAGEFiles.LoadOffsetFile != ModuleClass.STORAGEFiles.LoadSizeFile)
                         {
                             DataReceive = ModuleClass.STORAGEFiles.OpenPitchFile(896);
-                            ModuleClass.STORAGEFiles.LoadOffsetFile += (uint)DataReceive.Length;
+                            ModuleClass.STORAGEFiles.LoadOffsetFile += DataReceive.Length;
                             SendData(DataReceive, 0x0051, 0x00, 0x00, 0x00, 0x00);  //=> SendPitchFileAndSaveWrite
                         }
                         else

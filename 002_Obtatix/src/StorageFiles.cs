@@ -3,7 +3,6 @@ namespace Obtatix
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Runtime.InteropServices.ComTypes;
     using System.Windows.Forms;
     using System.IO;
     using System.IO.Compression;

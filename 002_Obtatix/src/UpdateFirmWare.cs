@@ -35,12 +35,12 @@ namespace Obtatix
             UInt16[] default_cfg = new UInt16[3];
             UInt16[] cfg_unkeybits = new UInt16[3];
 
-            default_cfg[0] = (ushort)0xFFFF;
-            default_cfg[1] = (ushort)0xF7FF;
-            default_cfg[2] = (ushort)0x3FFF;
-            cfg_unkeybits[0] = (ushort)0xE1FF;
-            cfg_unkeybits[1] = (ushort)0xF7FB;
-            cfg_unkeybits[2] = (ushort)0x3BDF;
+            default_cfg[0] = 0xFFFF;
+            default_cfg[1] = 0xF7FF;
+            default_cfg[2] = 0x3FFF;
+            cfg_unkeybits[0] = 0xE1FF;
+            cfg_unkeybits[1] = 0xF7FB;
+            cfg_unkeybits[2] = 0x3BDF;
 
             FileInfo HexFileInfo = new FileInfo(filePath);
             TextReader LFile = HexFileInfo.OpenText();

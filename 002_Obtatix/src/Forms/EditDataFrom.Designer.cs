@@ -107,8 +107,6 @@ namespace Obtatix.Forms
         private Int32 Top_labels;
         private Int32 Top_TextBox_and_ComboBox;
 
-        private delegate void MyDelegate(Object sender, EventArgs e);
- 
         public Int32 Labels_Count = 0;
         public Int32 Text_boxes_Count = 0;
         public Int32 Combo_boxes_Count = 0;

@@ -31,8 +31,7 @@ namespace Obtatix.Forms
             {
                 // MAke_but_OK is assigned in SHOW_form, so saving depends on SHOW_form having run
                 // first.
-                MyDelegate Do_but_OK = new MyDelegate(MAke_but_OK.Invoke);
-                Do_but_OK(sender, e);
+                MAke_but_OK(sender, e);
                 ModuleClass.EditDataFrom = null;
                 this.Dispose();
             }
@@ -357,7 +356,7 @@ namespace Obtatix.Forms
                 ST_Combo_Boxes[Combo_boxes_Count].boxes.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             ST_Combo_Boxes[Combo_boxes_Count].boxes.Top = Top_TextBox_and_ComboBox;
             for (Int32 count_get = 0; count_get < count; count_get++)
-                ST_Combo_Boxes[Combo_boxes_Count].boxes.Items.Add((object)Items[count_get]);
+                ST_Combo_Boxes[Combo_boxes_Count].boxes.Items.Add(Items[count_get]);
             Group_Box.Controls.Add(ST_Combo_Boxes[Combo_boxes_Count].boxes);
             // Set after the items are added so the text can match an existing entry.
             ST_Combo_Boxes[Combo_boxes_Count].boxes.Text = text;

@@ -218,7 +218,7 @@ namespace Obtatix.Forms
             if (GSMstatus.AT_BALANCE[0] == 0.00f)
                 GSM_balance_lab.Text = "Баланс: не определен";
             else
-                GSM_balance_lab.Text = "Баланс: "+ Math.Round((double)GSMstatus.AT_BALANCE[0],2)+" руб";
+                GSM_balance_lab.Text = "Баланс: "+ Math.Round(GSMstatus.AT_BALANCE[0],2)+" руб";
         }        
 
         /// <summary>
