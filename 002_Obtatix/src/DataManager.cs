@@ -749,11 +749,11 @@ namespace Obtatix
                                 SendData(b0, 0x0055, 0x00, 0x00, 0x00, 0x00);  //=> InstallPitchMK
                                 break;
 
-                            case 2:
+                            case UpdateFirmWare.BootLoaderProgram:
                                 SendData(b0, 0x0056, 0x00, 0x00, 0x00, 0x00);  //=> InstallBootLoaderMK
                                 break;
 
-                            case 3:
+                            case UpdateFirmWare.FirmWareProgram:
                                 SendData(b0, 0x0057, 0x00, 0x00, 0x00, 0x00);  //=> InstallWorkLoaderMK
                                 break;
                         }

@@ -439,7 +439,7 @@ namespace Obtatix.Forms
             CancelButton.Enabled = false;
 
             byte[] lOUTBuf = CONVERTS.StructuraToByte(ModuleClass.LoadTable);
-            ModuleClass.DATAMANAGER.SendData(lOUTBuf, 20, 0, 0, 0, 0);       
+            ModuleClass.DATAMANAGER.SendData(lOUTBuf, (byte)TX_ALL_COMMANDS.UPDATE_LOAD_TABLE, 0, 0, 0, 0);       
         }
 
         private void SendNewCalibration()
@@ -451,8 +451,8 @@ namespace Obtatix.Forms
             byte[] lOUTBuf = CONVERTS.StructuraToByte(ModuleClass.CalibrationTable);
 
             // The first parameter depends on ModuleClass.IsSendSecretCode.
-            byte firstByte = (ModuleClass.IsSendSecretCode) ? (byte)25 : (byte)0;
-            ModuleClass.DATAMANAGER.SendData(lOUTBuf, 21, firstByte, 0, 0, 0);
+            byte firstByte = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
+            ModuleClass.DATAMANAGER.SendData(lOUTBuf, (byte)TX_ALL_COMMANDS.UPDATE_CALIB_TABLE, firstByte, 0, 0, 0);
         }
 
         private void NextButton_Click(object sender, EventArgs e)

@@ -221,9 +221,9 @@ namespace Obtatix.Forms
             }
 
             //Вывод информации по настройкам подключения к информационному центру на форму
-            Option_Connection_View.Items[0].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.INF_IP, 28);
-            Option_Connection_View.Items[1].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.INF_port, 6);
-            Option_Connection_View.Items[2].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.INF_Login, 12);
+            Option_Connection_View.Items[0].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.INF_IP, Structures.INF_IP_MAXLen);
+            Option_Connection_View.Items[1].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.INF_port, Structures.INF_port_MAXLen);
+            Option_Connection_View.Items[2].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.INF_Login, Structures.INF_Login_MAXLen);
             // The password is always masked and never read back from the table.
             Option_Connection_View.Items[3].SubItems[2].Text = "**********";
 
@@ -245,7 +245,7 @@ namespace Obtatix.Forms
                     // EspNow mode.
                     OptionWiFiView.Items[2].SubItems[1].Text = "Расписание подключения";
                     OptionWiFiView.Items[2].SubItems[2].Text = GET_timeconnect_from_num(tmp.WiFi_timeconnect);
-                    OptionWiFiView.Items[3].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.WiFi_ssid, 28);
+                    OptionWiFiView.Items[3].SubItems[2].Text = CONVERTS.GetStringFromFixedBytes(tmp.WiFi_ssid, Structures.WiFi_ssid_MAXLen);
                     OptionWiFiView.Items[4].SubItems[2].Text = "**********";
                     break;
                 case 2:
@@ -605,9 +605,9 @@ namespace Obtatix.Forms
             ModuleClass.LoadTable = tmp;
             ModuleClass.MAINFORM.DisableAllButtonOnForms();
             byte[] temp = CONVERTS.StructuraToByte(tmp);
-            // Passes 25 instead of 0 as the third SendData argument only when
+            // Passes the secret code as the third SendData argument only when
             // ModuleClass.IsSendSecretCode is set.
-            byte sen = ModuleClass.IsSendSecretCode ? (byte)25 : (byte)0;
+            byte sen = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
             ModuleClass.DATAMANAGER.SendData(temp, (byte)EventNames.WinteSettingsTable, sen, 0x00, 0x00, 0x00);
         }
         #endregion
@@ -642,10 +642,10 @@ namespace Obtatix.Forms
             Structures.NotSecurityOptionsTable tmp = ModuleClass.NotSecurityOptionsTable;
             // The byte widths 28, 6, 12 and 12 must match the fixed fields of the table and the
             // limits given to the dialog's text boxes.
-            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[0].Text, tmp.INF_IP, 28);
-            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[1].Text, tmp.INF_port, 6);
-            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[2].Text, tmp.INF_Login, 12);
-            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[3].Text, tmp.INF_Password, 12); 
+            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[0].Text, tmp.INF_IP, Structures.INF_IP_MAXLen);
+            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[1].Text, tmp.INF_port, Structures.INF_port_MAXLen);
+            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[2].Text, tmp.INF_Login, Structures.INF_Login_MAXLen);
+            CONVERTS.GetFixedBytesFromAnsiString(global_text_box[3].Text, tmp.INF_Password, Structures.INF_Password_MAXLen); 
             ModuleClass.NotSecurityOptionsTable = tmp;
             ModuleClass.MAINFORM.DisableAllButtonOnForms();
             byte[] temp = CONVERTS.StructuraToByte(tmp);
@@ -757,14 +757,14 @@ namespace Obtatix.Forms
                 case 1:
                     tmp.WiFi_powermode = (byte)global_combo_box[1].SelectedIndex;
                     tmp.WiFi_timeconnect = (byte)global_combo_box[2].SelectedIndex;
-                    CONVERTS.GetFixedBytesFromAnsiString(global_text_box[0].Text, tmp.WiFi_ssid, 28);
-                    CONVERTS.GetFixedBytesFromAnsiString(global_text_box[1].Text, tmp.WiFi_Password, 12);
+                    CONVERTS.GetFixedBytesFromAnsiString(global_text_box[0].Text, tmp.WiFi_ssid, Structures.WiFi_ssid_MAXLen);
+                    CONVERTS.GetFixedBytesFromAnsiString(global_text_box[1].Text, tmp.WiFi_Password, Structures.WiFi_Password_MAXLen);
                 break;
                 case 2:
                     tmp.WiFi_powermode = (byte)global_combo_box[1].SelectedIndex;
                     // Index 0..12 becomes channel 1..13.
                     tmp.EspNow_chenal = (byte)(global_combo_box[2].SelectedIndex + 1);
-                    CONVERTS.GetFixedBytesFromAnsiString(global_text_box[1].Text, tmp.WiFi_Password, 12);
+                    CONVERTS.GetFixedBytesFromAnsiString(global_text_box[1].Text, tmp.WiFi_Password, Structures.WiFi_Password_MAXLen);
                 break;
             }
             ModuleClass.NotSecurityOptionsTable = tmp;

@@ -245,11 +245,10 @@ namespace Obtatix.Forms
                 // The converted image is written beside the source, for example fw.hex becomes
                 // fw.bin.
                 string binfilename = System.IO.Path.ChangeExtension(filename, ".bin");
-                // The type number passed to the converter, 3, is the same as the LoadTypeFile set
-                // below.
-                if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 3)) return;
+                // The type passed to the converter, FirmWareProgram, is the LoadTypeFile set below.
+                if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, UpdateFirmWare.FirmWareProgram)) return;
 
-                ModuleClass.STORAGEFiles.LoadTypeFile = 3;
+                ModuleClass.STORAGEFiles.LoadTypeFile = UpdateFirmWare.FirmWareProgram;
                 ModuleClass.STORAGEFiles.LoadOffsetFile = 0;
                 ModuleClass.STORAGEFiles.LoadFilePathName = binfilename;
                 ModuleClass.STORAGEFiles.LoadSizeFile = ModuleClass.STORAGEFiles.GetSizeOfFile(ModuleClass.STORAGEFiles.LoadFilePathName);
@@ -272,10 +271,10 @@ namespace Obtatix.Forms
             {
                 string filename = openFileDialog1.FileName;
                 string binfilename = System.IO.Path.ChangeExtension(filename, ".bin");
-                // The bootloader path uses type 2 both for the conversion and for LoadTypeFile.
-                if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, 2)) return;
+                // The bootloader path uses BootLoaderProgram both for the conversion and for LoadTypeFile.
+                if (!ModuleClass.UPDATEFirmWare.OpenAndPripareFileMicroprograms(filename, binfilename, UpdateFirmWare.BootLoaderProgram)) return;
 
-                ModuleClass.STORAGEFiles.LoadTypeFile = 2;
+                ModuleClass.STORAGEFiles.LoadTypeFile = UpdateFirmWare.BootLoaderProgram;
                 ModuleClass.STORAGEFiles.LoadOffsetFile = 0;
                 ModuleClass.STORAGEFiles.LoadFilePathName = binfilename;
                 ModuleClass.STORAGEFiles.LoadSizeFile = ModuleClass.STORAGEFiles.GetSizeOfFile(ModuleClass.STORAGEFiles.LoadFilePathName);

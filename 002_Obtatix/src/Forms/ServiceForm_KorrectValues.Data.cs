@@ -25,7 +25,7 @@ namespace Obtatix.Forms
                 k.obemnui_rasxod[i] = (float)Convert.ToDouble(global_text_box[i + 8].Text);
             }
             ModuleClass.KorrectKoeff = k;
-            byte SecrCode = ModuleClass.IsSendSecretCode ? (byte)0x19 : (byte)0x00;
+            byte SecrCode = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
             ModuleClass.DATAMANAGER.SendData(CONVERTS.StructuraToByte(k), 121, SecrCode, 0x00, 0x00, 0x00);
         }
 
@@ -57,7 +57,7 @@ namespace Obtatix.Forms
                 }
             }
             ModuleClass.SummarnueTable = Table;
-            byte SecrCode = ModuleClass.IsSendSecretCode ? (byte)0x19 : (byte)0x00;
+            byte SecrCode = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
             ModuleClass.DATAMANAGER.SendData(CONVERTS.StructuraToByte(Table), 122, SecrCode, 0x00, 0x00, 0x00);
         }
 
@@ -78,7 +78,7 @@ namespace Obtatix.Forms
             r.zavisimost[index_Selected_RasxodZavisimostChenalsKoeffListView] = (byte)global_combo_box[0].SelectedIndex;
             r.rasxodKoeff[index_Selected_RasxodZavisimostChenalsKoeffListView] = (float)Convert.ToDouble(global_text_box[0].Text);
             ModuleClass.RasxodZavisimostChenalsKoeff = r;
-            byte SecrCode = ModuleClass.IsSendSecretCode ? (byte)0x19 : (byte)0x00;
+            byte SecrCode = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
             ModuleClass.DATAMANAGER.SendData(CONVERTS.StructuraToByte(r), 124, SecrCode, 0x00, 0x00, 0x00);
         }
     }

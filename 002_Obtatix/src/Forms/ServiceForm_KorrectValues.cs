@@ -62,7 +62,7 @@ namespace Obtatix.Forms
         {
             // The code byte is sent only when IsSendSecretCode is set; otherwise zero is sent.
             // This only sends the request; nothing here fills the list.
-            byte SecrCode = ModuleClass.IsSendSecretCode ? (byte)0x19 : (byte)0x00;
+            byte SecrCode = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
             ModuleClass.DATAMANAGER.SendData(null, 0x78, SecrCode, 0x00, 0x00, 0x00);
         }
         private void KorrectKoeffWriteButton_Click(object sender, EventArgs e)
@@ -172,7 +172,7 @@ namespace Obtatix.Forms
 
         private void RasxodKorrectReadButton_Click(object sender, EventArgs e)
         {
-            byte SecrCode = ModuleClass.IsSendSecretCode ? (byte)0x19 : (byte)0x00;
+            byte SecrCode = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
             // Same code-byte rule as the per-channel read, with request 0x7B.
             ModuleClass.DATAMANAGER.SendData(null, 0x7B, SecrCode, 0x00, 0x00, 0x00);
         }

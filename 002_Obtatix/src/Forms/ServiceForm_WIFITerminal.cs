@@ -150,7 +150,7 @@ namespace Obtatix.Forms
             if (WIFI_Status.IP[0] == 0)
                 WIFI_IP_label.Text = "IP адрес: не определен";
             else
-                WIFI_IP_label.Text = "IP адрес: " + CONVERTS.GetStringFromFixedBytes(WIFI_Status.IP, 16);
+                WIFI_IP_label.Text = "IP адрес: " + CONVERTS.GetStringFromFixedBytes(WIFI_Status.IP, Structures.WIFIStatus_MAXIPLEN);
 
             switch (WIFI_Status.Status[0])
             {
