@@ -42,7 +42,7 @@ namespace Obtatix
     /// </summary>
     public enum EventNames : byte
     {
-        WinteSettingsTable = 0x14,
+        WriteSettingsTable = 0x14,
         WriteNewNotSecurityOptions = 0x16,
     }
 

@@ -23,11 +23,11 @@ namespace Obtatix.Forms
             Top_TextBox_and_ComboBox = count_strok;
             InitializeComponent();
         }
-        private void button1_ON_Click(Object sender, EventArgs e)
+        private void Save_but_Click(Object sender, EventArgs e)
         {
             // The caller's handler runs only when every check passes. Values have already been
             // written back to list rows and labels by then.
-            if (button1_Click(sender, e))
+            if (CheckAndWriteFields(sender, e))
             {
                 // MAke_but_OK is assigned in SHOW_form, so saving depends on SHOW_form having run
                 // first.
@@ -54,7 +54,7 @@ namespace Obtatix.Forms
         /// Checks run in order: text boxes, then the password pair, then combo boxes. The first
         /// failure shows a message and returns false with nothing written back.
         /// </summary>
-        private Boolean button1_Click(Object sender, EventArgs e)
+        private Boolean CheckAndWriteFields(Object sender, EventArgs e)
         {
             String New_Password = "";
             String repite_Password = "";

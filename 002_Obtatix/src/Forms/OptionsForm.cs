@@ -608,7 +608,7 @@ namespace Obtatix.Forms
             // Passes the secret code as the third SendData argument only when
             // ModuleClass.IsSendSecretCode is set.
             byte sen = (byte)(ModuleClass.IsSendSecretCode ? TX_ALL_OPTIONS.IS_SECRET_CODE : TX_ALL_OPTIONS.NOTHING);
-            ModuleClass.DATAMANAGER.SendData(temp, (byte)EventNames.WinteSettingsTable, sen, 0x00, 0x00, 0x00);
+            ModuleClass.DATAMANAGER.SendData(temp, (byte)EventNames.WriteSettingsTable, sen, 0x00, 0x00, 0x00);
         }
         #endregion
 
