@@ -166,8 +166,7 @@ namespace BelroRix
                 str[i] = buffer[i];
             }
             // The writer pads the field with zero bytes; they are not part of the text.
-            string strData = decoder.GetString(str).TrimEnd('\0');
-            return strData;
+            return decoder.GetString(str).TrimEnd('\0');
         }
 
         public unsafe void GetUniFixedBytesFromString(string str, byte* data, int StartDataIndex, int MaxLenData)

@@ -307,8 +307,7 @@ namespace Obtatix.Forms
             ST_Text_Boxes[Text_boxes_Count].min = min;
             ST_Text_Boxes[Text_boxes_Count].max = max;
             ST_Text_Boxes[Text_boxes_Count].type_input = 7;
-            System.Windows.Forms.TextBox new_textbox = ADD_textbox(text);
-            return new_textbox;
+            return ADD_textbox(text);
         }
         
 
