@@ -1,7 +1,5 @@
 using System;
-using System.IO.Ports;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Windows.Forms;
 
 namespace Obtatix.Forms
