@@ -98,17 +98,15 @@ namespace Obtatix.Forms
     public void SETtokrDatchik()
     {
       // Stays -1 when no "tokr" row exists. If several exist, the last one wins.
-      int num = -1;
+      int tokrIndex = -1;
       for (int index = 0; index < Datch_Temperatyra_View.Items.Count; ++index)
       {
         if (Datch_Temperatyra_View.Items[index].SubItems[1].Text == "tokr")
         {
-          num = index;
+          tokrIndex = index;
         }
       }
-      Structures.measuringConfigTable measuringConfigTable = ModuleClass.MeasuringConfigTable;
-      string strFromNumArray = ModuleClass.ServiceForm.GetStrFromNumArray(ModuleClass.ServiceForm.Chenals_Count, measuringConfigTable.Chenals_Count);
-      switch (strFromNumArray)
+      switch (ModuleClass.ServiceForm.GetStrFromNumArray(ModuleClass.ServiceForm.Chenals_Count, ModuleClass.MeasuringConfigTable.Chenals_Count))
       {
         case "4Т-4Д-4Р":
         case "4Т-4Д-8Р":
@@ -116,7 +114,7 @@ namespace Obtatix.Forms
         // An unconfigured layout is treated like one without "tokr".
         case "не настроено":
           IsHAVEtokr = false;
-          if (num != -1) Datch_Temperatyra_View.Items.RemoveAt(num);
+          if (tokrIndex != -1) Datch_Temperatyra_View.Items.RemoveAt(tokrIndex);
           break;
         case "5Т-4Д-4Р":
         case "5Т-4Д-8Р":
@@ -124,7 +122,7 @@ namespace Obtatix.Forms
           IsHAVEtokr = true;
           // Only one "tokr" row is kept: it is added only when none is present, and it is appended
           // at the end of the list.
-          if (num != -1) break;
+          if (tokrIndex != -1) break;
           AddItemsToView(Datch_Temperatyra_View, 1, "tokr");
           break;
       }
@@ -391,7 +389,6 @@ namespace Obtatix.Forms
     /// </summary>
     public void Edit_Peremen_temperatyru(ListView List_View, object sender, EventArgs e)
     {
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
       // Only one edit dialog may exist at a time. While one is open, this call does nothing and
       // shows no message.
       if (ModuleClass.EditDataFrom == null)
@@ -400,36 +397,34 @@ namespace Obtatix.Forms
         {
           // This array is reused for every option list. Eight slots are enough for the other rows
           // of the list, since the selected row is excluded.
-          string[] strArray = new string[8];
+          string[] comboItems = new string[8];
           ModuleClass.EditDataFrom = new EditDataFrom();
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[2].Text);
-          strArray[0] = "Измерение";
-          strArray[1] = "Задан вручную";
-          strArray[2] = "Отключен";
-          strArray[3] = "Источник";
-          global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[2]);
+          comboItems[0] = "Измерение";
+          comboItems[1] = "Задан вручную";
+          comboItems[2] = "Отключен";
+          comboItems[3] = "Источник";
+          global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[2]);
           global_combo_box[0].SelectedIndexChanged += new EventHandler(Temperat_Combo_box_change);
-          int val1 = 0;
-          int index1 = 0;
+          int sourceCount = 0;
           // Source candidates are the other rows in "Измерение" mode, compared by name. A channel
           // can take its value only from a measured channel.
-          for (int index2 = 0; index2 < List_View.Items.Count; ++index2)
+          for (int index = 0; index < List_View.Items.Count; ++index)
           {
-            if (List_View.Items[index2].SubItems[2].Text == "Измерение" && List_View.SelectedItems[0].SubItems[1].Text != List_View.Items[index2].SubItems[1].Text)
+            if (List_View.Items[index].SubItems[2].Text == "Измерение" && List_View.SelectedItems[0].SubItems[1].Text != List_View.Items[index].SubItems[1].Text)
             {
-              strArray[index1++] = List_View.Items[index2].SubItems[1].Text;
-              ++val1;
+              comboItems[sourceCount++] = List_View.Items[index].SubItems[1].Text;
             }
           }
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[3].Text);//label Переменной замещения
-          // The count passed is val1. Slots past it still hold the mode names written above.
-          global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(strArray, val1, false, List_View.SelectedItems[0].SubItems[3]);//комбобокс с Переменной замещения
+          // The count passed is sourceCount. Slots past it still hold the mode names written above.
+          global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, sourceCount, false, List_View.SelectedItems[0].SubItems[3]);//комбобокс с Переменной замещения
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[4].Text);//label нш
-          strArray[0] = "Авария";
-          strArray[1] = "Подстановка";
-          strArray[2] = "Уведомление";
-          strArray[3] = "Отсутствует";
-          global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[4]);//комбобокс с нш
+          comboItems[0] = "Авария";
+          comboItems[1] = "Подстановка";
+          comboItems[2] = "Уведомление";
+          comboItems[3] = "Отсутствует";
+          global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[4]);//комбобокс с нш
 
           global_combo_box[2].SelectedIndexChanged += new EventHandler(Temperat_NS_Combo_box_change);
 
@@ -438,17 +433,17 @@ namespace Obtatix.Forms
           global_text_box[0] = ModuleClass.EditDataFrom.ADD_textbox(List_View.SelectedItems[0].SubItems[5], 0f, 180f);
 
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[6].Text);//label с типом датчика температуры                                        
-          strArray[0] = "Платиновый, а = 0,00385";
-          strArray[1] = "Платиновый, а = 0,00391";
-          strArray[2] = "Медный";
-          strArray[3] = "Никелевый";
-          global_combo_box[3] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[6]);//комбобокс с типом датчика температуры
+          comboItems[0] = "Платиновый, а = 0,00385";
+          comboItems[1] = "Платиновый, а = 0,00391";
+          comboItems[2] = "Медный";
+          comboItems[3] = "Никелевый";
+          global_combo_box[3] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[6]);//комбобокс с типом датчика температуры
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[7].Text);//label с номинальным сопротивлением датчика  Ro
-          strArray[0] = "50";
-          strArray[1] = "100";
-          strArray[2] = "500";
-          strArray[3] = "1000";
-          global_combo_box[4] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[7]);//комбобокс с номинальным сопротивлением датчика Ro(единицы измерения)
+          comboItems[0] = "50";
+          comboItems[1] = "100";
+          comboItems[2] = "500";
+          comboItems[3] = "1000";
+          global_combo_box[4] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[7]);//комбобокс с номинальным сопротивлением датчика Ro(единицы измерения)
           
           
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[8].Text);//label с минимальным значением температуры                                       
@@ -475,7 +470,6 @@ namespace Obtatix.Forms
     /// </summary>
     private void Temperat_NS_Combo_box_change(object sender, EventArgs e)
     {
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
       ComboBox comboBox = (ComboBox) sender;
       if (comboBox.Text == "Подстановка")
       {
@@ -512,7 +506,7 @@ namespace Obtatix.Forms
         global_text_box[2].Enabled = false;
         global_text_box[2].Text = "---";
       }
-      if (!(comboBox.Text == "Подключен"))
+      if (comboBox.Text != "Подключен")
         return;
       // DropDownList is restored on enabling, so the user can again pick only listed values.
       global_combo_box[1].DropDownStyle = ComboBoxStyle.DropDownList;
@@ -523,7 +517,7 @@ namespace Obtatix.Forms
       if (global_text_box[1].Text == "---")
         global_text_box[1].Text = "";
       global_text_box[2].Enabled = true;
-      if (!(global_text_box[2].Text == "---"))
+      if (global_text_box[2].Text != "---")
         return;
       global_text_box[2].Text = "";
     }
@@ -615,7 +609,7 @@ namespace Obtatix.Forms
 
       // "Источник" allows only the source and fault reaction to be edited; the sensor and range
       // fields are blanked.
-      if (!(comboBox.Text == "Источник"))
+      if (comboBox.Text != "Источник")
         return;
       // An empty source list means no other row is in "Измерение" mode.
       if (global_combo_box[1].Items.Count == 0)
@@ -664,27 +658,26 @@ namespace Obtatix.Forms
     {
       // Only one edit dialog may exist at a time, as in the other sensor dialogs.
       if (ModuleClass.EditDataFrom != null) return;
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
-      string[] strArray = new string[4];
+      string[] comboItems = new string[4];
       ModuleClass.EditDataFrom = new EditDataFrom();
       ModuleClass.EditDataFrom.ADD_label(List_View.Columns[2].Text);
-      strArray[0] = "Отключен";
-      strArray[1] = "Подключен";
-      global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 2, false, List_View.SelectedItems[0].SubItems[2]);
+      comboItems[0] = "Отключен";
+      comboItems[1] = "Подключен";
+      global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 2, false, List_View.SelectedItems[0].SubItems[2]);
       global_combo_box[0].SelectedIndexChanged += new EventHandler(Datchik_okr_Combo_box_change);
 
       ModuleClass.EditDataFrom.ADD_label(List_View.Columns[6].Text);
-      strArray[0] = "Платиновый, а = 0,00385";
-      strArray[1] = "Платиновый, а = 0,00391";
-      strArray[2] = "Медный";
-      strArray[3] = "Никелевый";
-      global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[6]);
+      comboItems[0] = "Платиновый, а = 0,00385";
+      comboItems[1] = "Платиновый, а = 0,00391";
+      comboItems[2] = "Медный";
+      comboItems[3] = "Никелевый";
+      global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[6]);
       ModuleClass.EditDataFrom.ADD_label(List_View.Columns[7].Text);
-      strArray[0] = "100";
-      strArray[1] = "500";
+      comboItems[0] = "100";
+      comboItems[1] = "500";
       // Only 100 and 500 Ohm are offered here. The two slots after them still hold sensor names,
       // and the count of 2 leaves them out.
-      global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 2, false, List_View.SelectedItems[0].SubItems[7]);
+      global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 2, false, List_View.SelectedItems[0].SubItems[7]);
 
       ModuleClass.EditDataFrom.ADD_label(List_View.Columns[8].Text);
       // tmin for "tokr" gets -40 and 0 as bounds, and tmax below gets 0 and 100.
@@ -719,38 +712,35 @@ namespace Obtatix.Forms
     /// </summary>
     public void Edit_Datchiki_davleniya(ListView List_View, object sender, EventArgs e)
     {
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
       if (ModuleClass.EditDataFrom == null)
       {
         if (List_View.SelectedItems.Count != 0)
         {
-          string[] strArray = new string[10];
+          string[] comboItems = new string[10];
           ModuleClass.EditDataFrom = new EditDataFrom();
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[2].Text);
-          strArray[0] = "Измерение";
-          strArray[1] = "Задан вручную";
-          strArray[2] = "Отключен";
-          strArray[3] = "Источник";
-          global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[2]);
+          comboItems[0] = "Измерение";
+          comboItems[1] = "Задан вручную";
+          comboItems[2] = "Отключен";
+          comboItems[3] = "Источник";
+          global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[2]);
           global_combo_box[0].SelectedIndexChanged += new EventHandler(Davleniya_Combo_box_change);
-          int val1 = 0;
-          int index1 = 0;
-          for (int index2 = 0; index2 < List_View.Items.Count; ++index2)
+          int sourceCount = 0;
+          for (int index = 0; index < List_View.Items.Count; ++index)
           {
-            if (List_View.Items[index2].SubItems[2].Text == "Измерение" && List_View.SelectedItems[0].SubItems[1].Text != List_View.Items[index2].SubItems[1].Text)
+            if (List_View.Items[index].SubItems[2].Text == "Измерение" && List_View.SelectedItems[0].SubItems[1].Text != List_View.Items[index].SubItems[1].Text)
             {
-              strArray[index1++] = List_View.Items[index2].SubItems[1].Text;
-              ++val1;
+              comboItems[sourceCount++] = List_View.Items[index].SubItems[1].Text;
             }
           }
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[3].Text);
-          global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(strArray, val1, false, List_View.SelectedItems[0].SubItems[3]);
+          global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, sourceCount, false, List_View.SelectedItems[0].SubItems[3]);
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[4].Text);
-          strArray[0] = "Авария";
-          strArray[1] = "Подстановка";
-          strArray[2] = "Уведомление";
-          strArray[3] = "Отсутствует";
-          global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[4]);
+          comboItems[0] = "Авария";
+          comboItems[1] = "Подстановка";
+          comboItems[2] = "Уведомление";
+          comboItems[3] = "Отсутствует";
+          global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[4]);
           global_combo_box[2].SelectedIndexChanged += new EventHandler(Davlenie_NS_Combo_box_change);
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[5].Text);
           // P and Pmax get 0 and 1.6 as bounds, and the two current values get 0 and 20, matching
@@ -774,7 +764,6 @@ namespace Obtatix.Forms
 
     private void Davlenie_NS_Combo_box_change(object sender, EventArgs e)
     {
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
       ComboBox comboBox = (ComboBox) sender;
       if (comboBox.Text == "Подстановка")
       {
@@ -793,7 +782,6 @@ namespace Obtatix.Forms
     /// </summary>
     private void Davleniya_Combo_box_change(object sender, EventArgs e)
     {
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
       ComboBox comboBox = (ComboBox) sender;
       if (comboBox.Text == "Задан вручную")
       {
@@ -855,7 +843,7 @@ namespace Obtatix.Forms
         global_text_box[3].Enabled = false;
         global_text_box[3].Text = "---";
       }
-      if (!(comboBox.Text == "Источник"))
+      if (comboBox.Text != "Источник")
         return;
       if (global_combo_box[1].Items.Count == 0)
       {
@@ -911,37 +899,34 @@ namespace Obtatix.Forms
     /// </summary>
     public void Edit_Datchiki_rasxoda(ListView List_View, object sender, EventArgs e)
     {
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
       if (ModuleClass.EditDataFrom == null)
       {
         if (List_View.SelectedItems.Count != 0)
         {
-          string[] strArray = new string[10];
+          string[] comboItems = new string[10];
           ModuleClass.EditDataFrom = new EditDataFrom();
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[2].Text);
-          strArray[0] = "Измерение";
-          strArray[1] = "Отключен";
-          strArray[2] = "Источник";
-          global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 3, false, List_View.SelectedItems[0].SubItems[2]);
+          comboItems[0] = "Измерение";
+          comboItems[1] = "Отключен";
+          comboItems[2] = "Источник";
+          global_combo_box[0] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 3, false, List_View.SelectedItems[0].SubItems[2]);
           global_combo_box[0].SelectedIndexChanged += new EventHandler(Datchiki_rasxoda_Combo_box_change);
-          int val1 = 0;
-          int index1 = 0;
-          for (int index2 = 0; index2 < List_View.Items.Count; ++index2)
+          int sourceCount = 0;
+          for (int index = 0; index < List_View.Items.Count; ++index)
           {
-            if (List_View.Items[index2].SubItems[2].Text == "Измерение" && List_View.SelectedItems[0].SubItems[1].Text != List_View.Items[index2].SubItems[1].Text)
+            if (List_View.Items[index].SubItems[2].Text == "Измерение" && List_View.SelectedItems[0].SubItems[1].Text != List_View.Items[index].SubItems[1].Text)
             {
-              strArray[index1++] = List_View.Items[index2].SubItems[1].Text;
-              ++val1;
+              comboItems[sourceCount++] = List_View.Items[index].SubItems[1].Text;
             }
           }
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[3].Text);
-          global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(strArray, val1, false, List_View.SelectedItems[0].SubItems[3]);
+          global_combo_box[1] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, sourceCount, false, List_View.SelectedItems[0].SubItems[3]);
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[4].Text);
-          strArray[0] = "Авария";
-          strArray[1] = "Подстановка";
-          strArray[2] = "Уведомление";
-          strArray[3] = "Отсутствует";
-          global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(strArray, 4, false, List_View.SelectedItems[0].SubItems[4]);
+          comboItems[0] = "Авария";
+          comboItems[1] = "Подстановка";
+          comboItems[2] = "Уведомление";
+          comboItems[3] = "Отсутствует";
+          global_combo_box[2] = ModuleClass.EditDataFrom.ADD_combobox(comboItems, 4, false, List_View.SelectedItems[0].SubItems[4]);
           global_combo_box[2].SelectedIndexChanged += new EventHandler(Datchiki_rasxoda_NS_Combo_box_change);
           ModuleClass.EditDataFrom.ADD_label(List_View.Columns[5].Text);
           global_text_box[0] = ModuleClass.EditDataFrom.ADD_textbox(List_View.SelectedItems[0].SubItems[5], 0.0f, 10000f);
@@ -966,7 +951,6 @@ namespace Obtatix.Forms
 
     private void Datchiki_rasxoda_NS_Combo_box_change(object sender, EventArgs e)
     {
-      Structures.LoadTable loadTable = ModuleClass.LoadTable;
       ComboBox comboBox = (ComboBox) sender;
       if (comboBox.Text == "Подстановка")
       {
@@ -1032,7 +1016,7 @@ namespace Obtatix.Forms
         global_text_box[4].Enabled = false;
         global_text_box[4].Text = "---";
       }
-      if (!(comboBox.Text == "Источник"))
+      if (comboBox.Text != "Источник")
         return;
       if (global_combo_box[1].Items.Count == 0)
       {
